@@ -1,0 +1,154 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Sets up a gameplay session: Setup records the config and loads the location scene additively,
+/// and the rest of the wiring happens in OnLocationLoaded once the location reports itself.
+/// </summary>
+public class GameManager : Singleton<GameManager> {
+	
+	// Editor properties
+	[SerializeField]	private GameHud				_hud = null;
+	[SerializeField]	private GameCameraController	_camera = null;
+	[SerializeField]	private PictureCamera			_pictureCamera = null;
+	[SerializeField]	private SharePicture			_sharePicture = null;
+
+	// Members
+	private CameraFog _fog = null;
+	private GameplayLocation _location;
+	private BoatEntity _boat;
+	private FisherEntity _fisher;
+	private TimeOfDayManager _timeOfDayManager;
+	private LocationWeatherManager _weatherManager;
+	
+	// Properties
+	public GameCameraController Camera {
+		get { return _camera; }
+	}
+	
+	public TimeOfDayManager TimeOfDayManager {
+		get { return _timeOfDayManager; }
+	}
+	
+	public LocationWeatherManager WeatherManager {
+		get { return _weatherManager; }
+	}
+	
+	public GameplayLocation Location {
+		get { return _location; }
+	}
+	
+	// Auto properties
+	public GameConfig Config {
+		get ; private set;
+	}
+
+	public PictureCamera PictureCamera
+	{
+		get { return _pictureCamera; }
+	}
+
+	public SharePicture SharePicture
+	{
+		get { return _sharePicture; }
+	}
+
+	// Events handling
+	
+	protected override void OnAwake ()
+	{
+		// Created here, before base.OnAwake, so TimeOfDayManager is never null once the location
+		// loads and Setup is called on it.
+		_timeOfDayManager = gameObject.AddComponent<TimeOfDayManager>();
+		gameObject.AddComponent<EntityVoiceManager>();
+		base.OnAwake();
+	}
+	
+	public void OnEnable() {
+		GameEvents.GameplayLocationLoadedEvent	+= OnLocationLoaded;
+	}
+	
+	public void OnDisable() {
+		GameEvents.GameplayLocationLoadedEvent	-= OnLocationLoaded;
+	}
+	
+	// Methods
+	
+	public void Setup(GameConfig config) {
+		Config = config;
+
+		string locationId = Config.LocationConfig.Id;
+		PrefabSingleton<AmbiantSoundManager>.Instance.Create();
+		PrefabSingleton<GameSoundManager>.Instance.Create();
+		PrefabSingleton<GameSpecialFXManager>.Instance.Setup(Camera);
+		AutoSingleton<PowerupManager>.Instance.Create();
+		AutoSingleton<MissionManager>.Instance.StartMissions(Config.LocationConfig);
+
+		// Additive loading keeps this manager and its scene alive; OnLocationLoaded runs only
+		// after the loaded location raises GameplayLocationLoadedEvent.
+		SceneManager.LoadScene(locationId, LoadSceneMode.Additive);
+		if( _hud )
+		{
+			_hud.Setup(Config.LocationConfig);
+		}
+	}
+
+	public void LeaveLocation()
+	{
+		_location.Leave();
+	}
+	
+	/// <summary>
+	/// Config must already be set by Setup, because the location, the time of day and the game
+	/// setup message all read it.
+	/// </summary>
+	public void OnLocationLoaded(GameplayLocation location) {
+		_location = location;
+		_location.Setup(_camera, Config.GameParams, Config.LocationConfig);
+		
+		_weatherManager = _location.GetWeatherManager();
+		
+		// Time Of Day
+		_timeOfDayManager.Setup(Config.GameParams);
+		
+		// Player's boat
+		_boat = BoatEntity.Create(Player.Current.Gear.GetEquippedByType(GearType.boat), _location);
+		// A null boat is only logged, and the next statement reads _boat.FisherAnchor, so the
+		// fisher creation relies on a boat existing.
+		if (_boat == null) {
+			Debug.LogWarning("Could not buy a boat");
+		}
+		
+		// Player fisher
+		_fisher = FisherEntity.Create(_camera, _boat.FisherAnchor);
+					
+		// PictureCamera
+		PictureCamera.GetComponent<Camera>().backgroundColor = Camera.GetComponent<Camera>().backgroundColor;
+		// This reads _fisher.transform before the null check below, so the check guards only the
+		// camera target and the setup message.
+		PictureCamera.AdjustToFisherPosition(_fisher.transform.position);
+		
+		if (_fisher == null) {
+			Debug.LogWarning("Could not load fisher");
+			return;
+		}
+		
+		// MessageGameSetup goes out only after the camera targets the fisher, and it is skipped
+		// entirely when no fisher was created.
+		_camera.SetTarget(_fisher.transform);
+		
+		// Start the game
+		Message.Send(new MessageGameSetup(null, null, Config));
+	}
+	
+	public void Quit() {
+		// Checked first so that quitting never creates a MissionManager just to stop it.
+		if (AutoSingleton<MissionManager>.IsCreated()) {
+			AutoSingleton<MissionManager>.Instance.StopMissions();
+		}
+		
+		LeaveLocation();
+		
+		AutoSingleton<LoadingManager>.Instance.Load(new LoadConfigMenu(LoadConfigMenu.NextMenuPage.world));
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The default value 0 is attribute.
+/// </summary>
+public enum GearPowerContextType
+{
+	attribute,
+	xp,
+	value
+}

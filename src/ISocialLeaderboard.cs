@@ -1,0 +1,11 @@
+/// <summary>
+/// GetScores returns void, so scores are not handed back by this call.
+/// </summary>
+public interface ISocialLeaderboard
+{
+	SocialPlatformType GetPlatformType();
+
+	void PostScore(string leaderboarId, int score);
+
+	void GetScores(string leaderboarId);
+}
