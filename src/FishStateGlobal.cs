@@ -29,7 +29,7 @@ public class FishStateGlobal : State<FishEntity>
         // Only entering splashes faster than 1 count. Exits and gentle splashes fall through to
         // the other message checks.
         if (splash != null &&
-			splash.Transition == SplashTransition.Enter &&
+			splash.Transition == MessageSplash.WaterTransition.Enter &&
 			splash.Velocity.magnitude > 1f)
 		{
             Entity splashEntity = message.From;

@@ -34,7 +34,7 @@ public class FishStateSleeping : State<FishEntity>
 	{
         MessageSplash splash = message as MessageSplash;
         if (splash != null &&
-			splash.Transition == SplashTransition.Enter &&
+			splash.Transition == MessageSplash.WaterTransition.Enter &&
 			splash.Velocity.magnitude > 1f &&
 			fish.InHearingRange(message.From.Position))
 		{

@@ -139,7 +139,7 @@ public class HookEntity : GameEntity, IFishFood
     }
 
     void OnGearVisualsChanged(GearType gear) {
-        if (gear == GearType.Hook) {
+        if (gear == GearType.rod) {
             if (Fisher != null) {
                 ResetPosition();
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Zenith.Databases;
 using UnityEngine;
 
 /// <summary>

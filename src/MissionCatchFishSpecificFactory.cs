@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Zenith.Databases;
 using UnityEngine;
 
 public class MissionCatchFishSpecificFactory : MissionAbstractFactory

@@ -74,7 +74,7 @@ public struct MissionConfig
   public bool IsValid() { return Id != Invalid.Id; }
 }
 
-public class MissionDatabase : Zenith.Databases.IDatabase
+public class MissionDatabase : IDatabase
 {
   private Dictionary<string, MissionConfig> _missionDatabase = new Dictionary<string, MissionConfig>();
 
@@ -132,7 +132,7 @@ public class MissionDatabase : Zenith.Databases.IDatabase
           if (!string.IsNullOrEmpty(location))
           {
             // The location column holds the id without its "world" prefix.
-            miconfig.Location = Zenith.Databases.Databases.LocationDB.GetLocationConfig("world" + location);
+            miconfig.Location = Databases.LocationDB.GetLocationConfig("world" + location);
             if (miconfig.Location.IsValid())
             {
               if (locationIndexes.ContainsKey(miconfig.Location.Id))

@@ -1,4 +1,3 @@
-using Zenith.Databases;
 using UnityEngine;
 
 /// <summary>
@@ -27,7 +26,7 @@ public class MissionSellFishAmount : MissionCatchFish
     WorldConfig world = Databases.WorldDB.GetWorldConfig(Config.Location.WorldId);
     LocalizedText lootText = new LocalizedText("{0}{1}",
       Needed,
-      Assets.Scripts.UI.InlineSpriteHelper.GetTMProSprite(world.LootId)
+      InlineSpriteHelper.GetTMProSprite(world.LootId)
     );
     return new LocalizedText(Config.GetDescription(), lootText);
   }

@@ -1,5 +1,4 @@
 using System;
-using Zenith.Databases;
 using UnityEngine;
 
 public class MissionSellFishAmountFactory : MissionCatchFishFactory

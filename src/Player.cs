@@ -1,6 +1,4 @@
 using Frankfurt;
-using I2.Loc;
-using Prime31;
 using System;
 using System.Collections;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using Frankfurt;
 using System;
 using UnityEngine;
 using System.Collections;
