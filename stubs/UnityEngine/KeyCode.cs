@@ -1,0 +1,9 @@
+// Stands in for the Unity engine's KeyCode (the keys the game reads). Not the real engine.
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None = 0,
+		Escape = 27
+	}
+}

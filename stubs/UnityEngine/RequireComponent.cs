@@ -1,0 +1,27 @@
+// Stands in for the Unity engine's RequireComponent: AddComponent adds the named components first.
+// Not the real engine.
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		private readonly Type[] _types;
+
+		public RequireComponent(Type requiredComponent)
+		{
+			_types = new Type[] { requiredComponent };
+		}
+
+		public RequireComponent(Type requiredComponent, Type requiredComponent2)
+		{
+			_types = new Type[] { requiredComponent, requiredComponent2 };
+		}
+
+		internal Type[] Types()
+		{
+			return _types;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+// Stands in for the Unity engine's Texture; art is absent. Not the real engine.
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+	}
+}
