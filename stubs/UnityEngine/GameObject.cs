@@ -37,6 +37,11 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
+		public GameObject gameObject
+		{
+			get { return this; }
+		}
+
 		public int layer { get; set; }
 
 		public bool activeSelf

@@ -1,0 +1,4 @@
+public static class GameVersion
+{
+	public const string VERSION = "3.0.1";
+}
