@@ -1,0 +1,7 @@
+public static class RarityExtensions
+{
+	public static string GetTMProSprite(this Rarity rarity)
+	{
+		return InlineSpriteHelper.GetTMProSprite("rarity" + rarity);
+	}
+}

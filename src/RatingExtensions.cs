@@ -1,0 +1,7 @@
+public static class RatingExtensions
+{
+	public static string GetTMProSprite(this Rating rating)
+	{
+		return InlineSpriteHelper.GetTMProSprite("rating" + rating);
+	}
+}
