@@ -1,0 +1,15 @@
+/// <summary>
+/// Says why an inventory change happened: a category (income, expense, ...) and the action behind it.
+/// </summary>
+public class EventContext
+{
+	public EventContext(EventContextCategory category, EventContextAction action)
+	{
+		Category = category;
+		Action = action;
+	}
+
+	public EventContextCategory Category { get; private set; }
+
+	public EventContextAction Action { get; private set; }
+}

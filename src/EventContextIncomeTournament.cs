@@ -1,0 +1,9 @@
+/// <summary>
+/// Income from a tournament reward.
+/// </summary>
+public class EventContextIncomeTournament : EventContextIncome
+{
+	public EventContextIncomeTournament() : base(EventContextAction.tournamentReward)
+	{
+	}
+}

@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// The fish book: a saved fish profile per fish id, saved as { "Fish": [profile, ...] }.
+/// </summary>
+public class PlayerFishBookProfile : Profile
+{
+	private Dictionary<string, FishProfile> _fish;
+
+	public PlayerFishBookProfile(Hashtable data) : base(data)
+	{
+		_fish = new Dictionary<string, FishProfile>();
+		foreach (Hashtable fishData in JsonUtil.ExtractArrayList(data, "Fish", new ArrayList(), false))
+		{
+			FishProfile profile = FishProfile.FromJsonData(fishData);
+			_fish[profile.Config.Id] = profile;
+		}
+	}
+
+	public override Hashtable ToJsonData()
+	{
+		ArrayList fish = new ArrayList();
+		foreach (FishProfile profile in _fish.Values)
+		{
+			fish.Add(profile.ToJsonData());
+		}
+		return new Hashtable { { "Fish", fish } };
+	}
+
+	/// <summary>
+	/// The saved profile of that fish, or null when the book has none.
+	/// </summary>
+	public FishProfile GetFishProfile(string fishId)
+	{
+		FishProfile profile;
+		_fish.TryGetValue(fishId, out profile);
+		return profile;
+	}
+
+	public FishProfile GetFishProfile(FishConfig config)
+	{
+		return GetFishProfile(config.Id);
+	}
+}
