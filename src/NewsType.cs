@@ -1,0 +1,6 @@
+public enum NewsType
+{
+	invalid,
+	friendScore,
+	friendCatch
+}
