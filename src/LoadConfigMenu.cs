@@ -1,0 +1,17 @@
+/// <summary>
+/// Loads the menu scene, opening on the given page.
+/// </summary>
+public class LoadConfigMenu : LoadConfig
+{
+	public enum NextMenuPage
+	{
+		world
+	}
+
+	public LoadConfigMenu(NextMenuPage page) : base("Menu")
+	{
+		Page = page;
+	}
+
+	public NextMenuPage Page { get; private set; }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Loads the museum of a world, whose scene is named after the world. The friend id is empty for
+/// the player's own museum.
+/// </summary>
+public class LoadConfigMuseum : LoadConfig
+{
+	public LoadConfigMuseum(string worldId, string friendId) : base(worldId)
+	{
+		WorldId = worldId;
+		FriendId = friendId;
+	}
+
+	public string WorldId { get; private set; }
+
+	public string FriendId { get; private set; }
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Announces a special tournament, with texts named after its id (e.g. txt_popupTournamentXTitle
+/// for tournamentX). Checking in closes it and calls back.
+/// </summary>
+public class PopupSpecialEventTournament : Popup
+{
+	private Action _onCheckIn;
+
+	public static PopupSpecialEventTournament Create(string tournamentId, Action onCheckIn)
+	{
+		PopupSpecialEventTournament popup = new GameObject("PopupSpecialEventTournament").AddComponent<PopupSpecialEventTournament>();
+		popup._onCheckIn = onCheckIn;
+		string prefix = "txt_popup" + StringUtil.UppercaseFirst(tournamentId);
+		WidgetLocalizedText.Create(popup.transform, "Title").SetTextId(prefix + "Title");
+		WidgetLocalizedText.Create(popup.transform, "Message").SetTextId(prefix + "Message");
+		WidgetLocalizedText.Create(popup.transform, "CheckIn").SetTextId("txt_popupCheckIn");
+		return popup;
+	}
+
+	/// <summary>
+	/// Button method.
+	/// </summary>
+	public void CheckIn()
+	{
+		AutoSingleton<PopupManager>.Instance.Pop();
+		_onCheckIn();
+	}
+}
