@@ -283,11 +283,12 @@ public class FishEntity : GameEntity
 	}
 
 	/// <summary>
-	/// Close enough to bite: in danger range, or anywhere while the FishAlwaysBite cheat is on.
+	/// Asked each frame while the fish looks at its food: it makes up its mind at a rate of its
+	/// species' curiosity per second, or at once while the FishAlwaysBite cheat is on.
 	/// </summary>
 	public bool WantsToBite(Entity entity)
 	{
-		return CanBite(entity) && (InDangerRange(entity.Position) || AutoSingleton<CheatsManager>.Instance.FishAlwaysBite.IsOn);
+		return CanBite(entity) && (Random.value < Config.Species.Curiosity * Time.deltaTime || AutoSingleton<CheatsManager>.Instance.FishAlwaysBite.IsOn);
 	}
 
 	#endregion

@@ -84,7 +84,7 @@ namespace UnityEngine
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), false) || t.Namespace == "UnityEngine";
-					if (!serialized || field.IsNotSerialized || field.IsInitOnly)
+					if (!serialized || field.IsDefined(typeof(NonSerializedAttribute), false) || field.IsInitOnly)
 					{
 						continue;
 					}
