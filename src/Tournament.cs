@@ -5,13 +5,11 @@ using UnityEngine;
 
 /// <summary>
 /// One instance of a tournament: its config, its scoring mode, its schedule and the player's entry.
-/// It keeps the last ranked leaderboards it receives for its entry (the player's board and, for a
-/// crew, the crews board), and the claim works its reward out from them.
+/// The claim works its reward out from the last ranked leaderboards retrieved for its entry (the
+/// player's board and, for a crew, the crews board).
 /// </summary>
 public class Tournament
 {
-	private Dictionary<string, LeaderboardRanked> _leaderboards = new Dictionary<string, LeaderboardRanked>();
-
 	/// <summary>
 	/// The mode's score when it was registered, so leaving posts only a changed score.
 	/// </summary>
@@ -23,7 +21,6 @@ public class Tournament
 		Mode = mode;
 		ScheduledEvent = scheduledEvent;
 		Entries = new List<TournamentEntry> { new TournamentEntry(config, mode, config.GetPrice(), string.Empty) };
-		SystemEvents.LeaderboardRankedUpdatedEvent += OnLeaderboardRankedUpdated;
 	}
 
 	public Tournament(Hashtable data)
@@ -42,7 +39,6 @@ public class Tournament
 			entry.SetMode(Mode);
 			Entries.Add(entry);
 		}
-		SystemEvents.LeaderboardRankedUpdatedEvent += OnLeaderboardRankedUpdated;
 	}
 
 	public TournamentConfig Config { get; private set; }
@@ -89,8 +85,9 @@ public class Tournament
 	public void Claim()
 	{
 		TournamentEntry entry = GetRankedEntry();
-		LeaderboardRanked board;
-		if (IsClaimed || !_leaderboards.TryGetValue(entry.GetLeaderboardId(this), out board))
+		Frankfurt.ValnevexLeaderboards leaderboards = AutoSingleton<Frankfurt.SocialManager>.Instance.Leaderboards;
+		LeaderboardRanked board = leaderboards.GetRankedLeaderboard(entry.GetLeaderboardId(this));
+		if (IsClaimed || board == null)
 		{
 			return;
 		}
@@ -98,8 +95,7 @@ public class Tournament
 		string playerId = AutoSingleton<BackendManager>.Instance.Credentials.GetValnevexId();
 		LeaderboardRankedEntry player = board.Entries.Find((e) => e.ValnevexId == playerId);
 
-		LeaderboardRanked crews;
-		_leaderboards.TryGetValue(entry.GetCrewLeaderboardId(this), out crews);
+		LeaderboardRanked crews = leaderboards.GetRankedLeaderboard(entry.GetCrewLeaderboardId(this));
 		LeaderboardRankedEntry crew = crews == null ? null : crews.Entries.Find((e) => e.ValnevexId == entry.CrewId);
 
 		IReward reward = entry.GetRewards(
@@ -149,15 +145,6 @@ public class Tournament
 	public GameObject GetIcon()
 	{
 		return Config.UseModeIcon ? Mode.GetIcon() : Config.GetIcon();
-	}
-
-	private void OnLeaderboardRankedUpdated(LeaderboardRanked leaderboard)
-	{
-		TournamentEntry entry = GetRankedEntry();
-		if (leaderboard.LeaderboardId == entry.GetLeaderboardId(this) || leaderboard.LeaderboardId == entry.GetCrewLeaderboardId(this))
-		{
-			_leaderboards[leaderboard.LeaderboardId] = leaderboard;
-		}
 	}
 
 	public Hashtable ToJsonData()

@@ -34,11 +34,11 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 
 					if (t.Config.IsFishingCrewRequired)
 					{
-						AutoSingleton<SocialManager>.Instance.Leaderboards.RetrieveRankedScores(leaderboardId, t.Mode.BiggerIsBetter);
+						AutoSingleton<SocialManager>.Instance.Leaderboards.RetrieveRankedScores(leaderboardId, entry.CrewId, t.Mode.BiggerIsBetter);
 					}
 					else
 					{
-						AutoSingleton<SocialManager>.Instance.Leaderboards.RetrieveRankedScores(leaderboardId, entry.CrewId, t.Mode.BiggerIsBetter);
+						AutoSingleton<SocialManager>.Instance.Leaderboards.RetrieveRankedScores(leaderboardId, t.Mode.BiggerIsBetter);
 					}
 				}
 			}

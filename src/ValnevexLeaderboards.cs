@@ -5,13 +5,24 @@ namespace Frankfurt
 {
 	/// <summary>
 	/// Ranked leaderboards from the server, handed out through SystemEvents'
-	/// LeaderboardRankedUpdated.
+	/// LeaderboardRankedUpdated and kept, the last one of each id, for a later claim.
 	/// </summary>
 	public class ValnevexLeaderboards
 	{
+		private readonly Dictionary<string, LeaderboardRanked> _ranked = new Dictionary<string, LeaderboardRanked>();
+
+		/// <summary>
+		/// The last ranked leaderboard retrieved under that id, or null.
+		/// </summary>
+		public LeaderboardRanked GetRankedLeaderboard(string leaderboardId)
+		{
+			LeaderboardRanked leaderboard;
+			return _ranked.TryGetValue(leaderboardId, out leaderboard) ? leaderboard : null;
+		}
+
 		public void RetrieveRankedScores(string leaderboardId, bool biggerIsBetter)
 		{
-			SystemEvents.OnLeaderboardRankedUpdated(ToLeaderboard(leaderboardId, GameServerHost.GetRankedScores(leaderboardId, biggerIsBetter)));
+			Raise(ToLeaderboard(leaderboardId, GameServerHost.GetRankedScores(leaderboardId, biggerIsBetter)));
 		}
 
 		/// <summary>
@@ -24,8 +35,14 @@ namespace Frankfurt
 			if (!string.IsNullOrEmpty(crewId))
 			{
 				string crewsLeaderboardId = leaderboardId.Substring(0, leaderboardId.Length - crewId.Length - 1);
-				SystemEvents.OnLeaderboardRankedUpdated(ToLeaderboard(crewsLeaderboardId, GameServerHost.GetRankedCrews(crewsLeaderboardId, biggerIsBetter)));
+				Raise(ToLeaderboard(crewsLeaderboardId, GameServerHost.GetRankedCrews(crewsLeaderboardId, biggerIsBetter)));
 			}
+		}
+
+		private void Raise(LeaderboardRanked leaderboard)
+		{
+			_ranked[leaderboard.LeaderboardId] = leaderboard;
+			SystemEvents.OnLeaderboardRankedUpdated(leaderboard);
 		}
 
 		private LeaderboardRanked ToLeaderboard(string leaderboardId, List<ServerRankedScore> scores)
