@@ -7,7 +7,8 @@ public static class TimeOfDayExtensions
 
 	/// <summary>
 	/// Seconds from the given time until this time of day next starts; 0 when the time is already
-	/// inside it. At 15:00, Night is 3 hours away and Day is 0.
+	/// inside it. At 15:00, Night is 3 hours away and Day is 0. Rounded up to whole seconds, so that
+	/// the time plus the delay (AddSeconds drops part of a tick) is inside it.
 	/// </summary>
 	public static double GetDelay(this TimeOfDay timeOfDay, DateTime time)
 	{
@@ -18,6 +19,6 @@ public static class TimeOfDayExtensions
 		}
 		int startHour = timeOfDay == TimeOfDay.Day ? DAY_START_HOUR : NIGHT_START_HOUR;
 		double delay = TimeSpan.FromHours(startHour).TotalSeconds - time.TimeOfDay.TotalSeconds;
-		return delay < 0 ? delay + TimeSpan.FromDays(1).TotalSeconds : delay;
+		return Math.Ceiling(delay < 0 ? delay + TimeSpan.FromDays(1).TotalSeconds : delay);
 	}
 }

@@ -26,11 +26,12 @@ public struct TournamentTier
 	}
 
 	/// <summary>
-	/// The tier's share of the players, rounded, and at least 1. Example: 0.1 of 100 gives 10.
+	/// The tier's share of the players, rounded, and at least 1. Example: 0.1 of 100 gives 10. The
+	/// last tier counts them all, so the players that rounding leaves out still fall in it.
 	/// </summary>
 	public int GetPlayerNumber(long total)
 	{
-		return Math.Max(1, (int)Math.Round(total * (double)_portion));
+		return IsLastTier ? (int)total : Math.Max(1, (int)Math.Round(total * (double)_portion));
 	}
 
 	public string GetTournamentRewardId(TournamentConfig config, ModeConfig modeConfig)
