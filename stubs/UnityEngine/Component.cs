@@ -61,6 +61,10 @@ namespace UnityEngine
 		/// </summary>
 		internal void Teardown(bool wasActive)
 		{
+			if (_destroyed)
+			{
+				return;
+			}
 			Behaviour behaviour = this as Behaviour;
 			if (wasActive && _awoken && (behaviour == null || behaviour.enabled))
 			{

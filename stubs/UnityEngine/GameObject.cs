@@ -270,9 +270,14 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// The whole hierarchy is marked first, so a Destroy called from an OnDestroy of it is not
+		/// run twice.
+		/// </summary>
 		internal override void DestroyNow()
 		{
 			List<GameObject> hierarchy = Hierarchy();
+			hierarchy.ForEach((GameObject go) => go._destroying = true);
 			foreach (GameObject go in hierarchy)
 			{
 				bool active = go.activeInHierarchy;

@@ -8,6 +8,7 @@ namespace UnityEngine
 	public class Object
 	{
 		[NonSerialized] internal bool _destroyed;
+		[NonSerialized] internal bool _destroying;
 		[NonSerialized] private string _name;
 
 		public virtual string name
@@ -18,8 +19,9 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			if (!ReferenceEquals(obj, null) && !obj._destroyed)
+			if (!ReferenceEquals(obj, null) && !obj._destroyed && !obj._destroying)
 			{
+				obj._destroying = true;
 				obj.DestroyNow();
 			}
 		}
