@@ -32,14 +32,14 @@ public class FishStateAttack : State<FishEntity>
         // Am I attacking the food itself or am I in the process of attacking the hook ?
         HookEntity hook = fish.GetTargetEntity() as HookEntity;
         
-		// A hook that is no longer available sends the fish fleeing. The later checks in this
-		// update still run, so the state can change more than once here.
+		// A hook that is no longer available sends the fish fleeing, and ends this update.
 		if (hook != null && !hook.IsAvailable())
 		{
 			fish.Think("it's a trap!");
 			fish.ClearTarget();
 			fish.Steering.SetFleeUrgency(Urgency.Mid);
 			fish.SM.ChangeState(FishStateFlee.Instance);
+			return;
 		}
 
 		// Fish that are forced to attack ignore losing sight of the target and getting tired.

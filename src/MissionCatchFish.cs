@@ -37,6 +37,7 @@ public class MissionCatchFish : Mission
   protected override void Reset()
   {
     this.Amount = 0;
+    RefreshCompletion();
   }
 
   protected override void RegisterEvents()

@@ -60,9 +60,9 @@ public class MissionCatchFishMaxThrow : MissionCatchFish
     }
     else if (m is MessageCatchNothing || m is MessageLineBreak)
     {
-      // Spare casts used (casts minus catches) have reached the allowed spare (limit minus
-      // needed). Example: limit 5, needed 3; after 2 misses, 2 >= 2, so the attempt resets.
-      if (ThrowCount - Amount >= ThrowLimit - Needed) // Impossible to catch enough fish
+      // Spare casts used (casts minus catches) have gone past the allowed spare (limit minus
+      // needed). Example: limit 5, needed 3; after 3 misses, 3 > 2, so the attempt resets.
+      if (ThrowCount - Amount > ThrowLimit - Needed) // Impossible to catch enough fish
       {
         if (Amount < Needed)
         {

@@ -115,6 +115,7 @@ public class FishAITests
 	{
 		TestGame.Reset();
 		HookEntity hook = NewHook(0f, -3f);
+		Message.Send(new MessageHookShot(null, hook, Vector2.zero));
 		FishEntity biter = NewFish(0.5f, -3f);
 		FishEntity rival = NewFish(-0.5f, -3f);
 		biter.SetTarget(hook);
@@ -130,6 +131,13 @@ public class FishAITests
 		Assert.Same(FishStateHookedFighting.Instance, biter.SM.CurrentState);
 		Assert.Same(FishStateFlee.Instance, rival.SM.CurrentState);
 		Assert.Equal(Urgency.Low, rival.Steering.GetFleeUrgency());
+
+		FishEntity late = NewFish(1.5f, -3f);
+		late.SetTarget(hook);
+		late.SM.ChangeState(FishStateAttack.Instance);
+		EngineHost.Frame();
+		Assert.Same(FishStateFlee.Instance, late.SM.CurrentState);
+		Assert.Equal(Urgency.Mid, late.Steering.GetFleeUrgency());
 	}
 
 	[Fact]

@@ -150,12 +150,15 @@ public class MissionTests
 		try
 		{
 			Cast(true);
-			Assert.Equal("1/3", mission.GetProgressDescription().ToString());
-			for (int i = 0; i <= mission.ThrowLimit - mission.Needed; i++)
+			for (int i = 0; i < mission.ThrowLimit - mission.Needed; i++)
 			{
 				Cast(false);
 			}
+			// Every cast left must catch now, but it still can.
+			Assert.Equal("1/3", mission.GetProgressDescription().ToString());
+			Cast(false);
 			Assert.Equal("0/3", mission.GetProgressDescription().ToString());
+			Assert.Equal("0/3", MissionFactory.Create(mission.ToJsonData()).GetProgressDescription().ToString());
 			Cast(true);
 			Cast(true);
 			Cast(true);
