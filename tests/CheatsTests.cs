@@ -76,6 +76,8 @@ public class CheatsTests
 		menu.ResetBounties();
 		Assert.False(Player.Current.Bounties.IsBounty(bounty));
 		Assert.Equal(count, Player.Current.Bounties.GetCurrentBounties().Count);
+		menu.Customizations();
+		Assert.Contains(Player.Current.Gear.GetOwnedGear(), (Gear g) => g.GearId == "gearHatCowboy");
 		menu.Close();
 		EngineHost.Frame();
 		Assert.Equal(new[] { "Menu" }, EngineHost.LoadedScenes);
