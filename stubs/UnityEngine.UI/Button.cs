@@ -1,4 +1,6 @@
-// Stands in for the Unity engine's UI Button: it knows whether it is held down. Not the real engine.
+// Stands in for the Unity engine's UI Button: it knows whether it is held down, and calls its
+// onClick listeners when the host clicks it. Not the real engine.
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -6,6 +8,8 @@ namespace UnityEngine.UI
 	public class Button : MonoBehaviour
 	{
 		public bool IsPressed { get; private set; }
+
+		public UnityEvent onClick { get; } = new UnityEvent();
 
 		public virtual void OnPointerDown(PointerEventData eventData)
 		{
