@@ -11,10 +11,19 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
 	private const string LocationId = "world1_1";
-	private const int MaxFramesForBite = 3000;
+	private const int MaxFramesForBite = 500;
+	private const int MaxFramesForReel = 3000;
+	private const int MaxCasts = 20;
 
 	private static FishEntity _bitingFish;
 	private static bool _menuShown;
+	private static bool _landed;
+	private static bool _caught;
+	/// <summary>
+	/// A point of the screen (in pixels) up and to the right of the fisher, whom the camera keeps
+	/// in the middle of its 1280 by 720 view.
+	/// </summary>
+	private static readonly Vector2 CastPoint = new Vector2(900f, 620f);
 
 	public static void Main()
 	{
@@ -42,32 +51,43 @@ public static class Program
 		Singleton<GameManager>.Instance.Setup(new GameConfig(location, gameParams));
 		EngineHost.Frames(2);
 
-		FisherEntity fisher = UnityEngine.Object.FindObjectOfType<FisherEntity>();
-		HookEntity hook = UnityEngine.Object.FindObjectOfType<HookEntity>();
-		Console.WriteLine("Casting with " + hook.Bait.GearId + ".");
-		Message.Send(new MessageLineCast(fisher, null, new Vector2(0.6f, 0.8f), 1f));
-		Message.Send(new MessageHookShot(fisher, hook, new Vector2(3f, 4f)));
-		for (int frame = 0; frame < MaxFramesForBite && _bitingFish == null; frame++)
+		int caught = 0;
+		for (int cast = 0; cast < MaxCasts && caught < 2; cast++)
 		{
-			EngineHost.Frame();
+			caught += FishOnce() ? 1 : 0;
 		}
-
-		if (_bitingFish != null)
-		{
-			EngineHost.Frames(50);
-			Console.WriteLine("Reeling in the " + _bitingFish.Config.Id + ".");
-			Message.Send(new MessageCatchedEntity(fisher, _bitingFish));
-		}
-		else
-		{
-			Console.WriteLine("No bite in " + (MaxFramesForBite * EngineHost.FrameTime) + " seconds.");
-		}
-		EngineHost.Frame();
 
 		_menuShown = false;
 		Singleton<GameManager>.Instance.Quit();
 		EngineHost.Frames(2);
 		Console.WriteLine("Back at the menu: " + _menuShown + "; coins: " + Player.Current.Loot.GetLootAmount(LootDatabase.LOOT_COIN_ID));
+	}
+
+	/// <summary>
+	/// A player's touches: one released up and to the right of the boat casts; holding a touch
+	/// reels in, once a fish bites or when none has for a while, until the game lands the hook.
+	/// True when a fish was caught.
+	/// </summary>
+	private static bool FishOnce()
+	{
+		_bitingFish = null;
+		_landed = false;
+		_caught = false;
+		EngineHost.Press(CastPoint);
+		EngineHost.Release();
+		for (int frame = 0; frame < MaxFramesForBite && _bitingFish == null; frame++)
+		{
+			EngineHost.Frame();
+		}
+		Console.WriteLine(_bitingFish == null ? "No bite in " + (MaxFramesForBite * EngineHost.FrameTime) + " seconds: reeling in." : "Reeling in the " + _bitingFish.Config.Id + ".");
+		EngineHost.Press(CastPoint);
+		for (int frame = 0; frame < MaxFramesForReel && !_landed; frame++)
+		{
+			EngineHost.Frame();
+		}
+		EngineHost.Release();
+		EngineHost.Frame();
+		return _caught;
 	}
 
 	/// <summary>
@@ -112,8 +132,19 @@ public static class Program
 			_bitingFish = fish;
 			Console.WriteLine("The " + fish.Config.Id + " bites the hook!");
 		}
+		else if (message is MessageCatchNothing || message is MessageLineBreak)
+		{
+			_landed = true;
+			Console.WriteLine(message is MessageLineBreak ? "The line breaks." : "Nothing on the hook.");
+		}
+		else if (message is MessageLineCast)
+		{
+			Console.WriteLine("Cast at power " + ((MessageLineCast)message).Power.ToString("0.00") + ".");
+		}
 		else if (message is MessageCatchedEntity)
 		{
+			_landed = true;
+			_caught = true;
 			FishEntity caught = (FishEntity)message.To;
 			Console.WriteLine("Caught a " + caught.Config.Id + ", " + caught.Profile.GetLength().ToString("0.0") + " long, worth " + caught.Profile.GetSellingPrice().Amount + " " + caught.Profile.GetSellingPrice().LootId + ".");
 		}

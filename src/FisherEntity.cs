@@ -1,8 +1,12 @@
+using System;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// The player's fisher on the boat. It holds the equipped rod, with the equipped reel, and the hook
-/// baited with the equipped bait; the fishing line is drawn once a cast has given the hook its body.
+/// baited with the equipped bait; the fishing line is drawn while the hook is out. It fishes from
+/// the player's touches: a touch released while the hook is ready casts toward it, a touch while
+/// the hook is out dashes the hook, and holding it once the hook is in the water reels in.
 /// </summary>
 public class FisherEntity : Entity
 {
@@ -12,11 +16,28 @@ public class FisherEntity : Entity
 	/// Radius of the hook's collider: a small point, so that fish touch it only when they go for it.
 	/// </summary>
 	private const float HookRadius = 0.1f;
+	/// <summary>
+	/// How near the rod tip a reeled hook comes out of the water.
+	/// </summary>
+	private const float LandDistance = 0.5f;
+	/// <summary>
+	/// The reel's pull for each unit of reel speed, shared by the mass on the line: an empty hook
+	/// comes up quickly, a heavy fish slowly.
+	/// </summary>
+	private const float ReelPull = 20f;
+	/// <summary>
+	/// The share of the line's tension from which the line is strained.
+	/// </summary>
+	private const float StrainWarning = 0.8f;
 
 	private RodEntity _rod;
 	private HookEntity _hook;
 	private FishingLineRenderer _line;
 	private FisherAnimator _animator;
+	private GameCameraController _camera;
+	private bool _aiming;
+	private bool _reeling;
+	private bool _strained;
 
 	/// <summary>
 	/// The fisher at the anchor (the boat's), with its rod, reel and hook.
@@ -26,11 +47,20 @@ public class FisherEntity : Entity
 		GameObject obj = Object.Instantiate(Resources.Load(PrefabPath), anchor.position, Quaternion.identity) as GameObject;
 		FisherEntity fisher = obj.GetComponent<FisherEntity>();
 		fisher.transform.SetParent(anchor, true);
+		fisher._camera = camera;
 		fisher._rod = fisher.CreateRod();
+		fisher._hook = fisher.CreateHook();
+		return fisher;
+	}
+
+	/// <summary>
+	/// A hook on the rod tip, baited with the equipped bait.
+	/// </summary>
+	private HookEntity CreateHook()
+	{
 		GameObject hook = Object.Instantiate(Resources.Load<GameObject>(HookPrefabPath));
 		hook.GetComponentInChildren<CircleCollider2D>().radius = HookRadius;
-		fisher._hook = hook.GetComponent<HookEntity>().Setup(fisher, Player.Current.Gear.GetEquippedByType(GearType.bait));
-		return fisher;
+		return hook.GetComponent<HookEntity>().Setup(this, Player.Current.Gear.GetEquippedByType(GearType.bait));
 	}
 
 	public Transform GetRodTipAnchor()
@@ -57,11 +87,163 @@ public class FisherEntity : Entity
 
 	private void Update()
 	{
+		// A broken line took the hook.
+		if (_hook == null)
+		{
+			NextHook();
+		}
+		if (AutoSingleton<InputManager>.Instance.IsTouchInputEnabled)
+		{
+			TakeTouch();
+		}
 		if (_line == null && _hook.Body != null)
 		{
 			_line = new GameObject("FishingLine").AddComponent<FishingLineRenderer>();
 			_line.Setup(GetRodTipAnchor(), _hook.Body);
 		}
+	}
+
+	/// <summary>
+	/// The hook is ready until it is cast, when it gets its body.
+	/// </summary>
+	private void TakeTouch()
+	{
+		Vector2 touch = _camera.GetCamera().ScreenToWorldPoint(Input.mousePosition);
+		bool ready = _hook.Body == null;
+		if (Input.GetMouseButtonDown(0))
+		{
+			_aiming = ready;
+			if (!ready)
+			{
+				Message.Send(new MessageHookDashInput(this, _hook, (touch - _hook.Position).normalized, 1f));
+			}
+		}
+		if (Input.GetMouseButton(0) && !ready && !_reeling && _hook.IsInWater())
+		{
+			SetReeling(true);
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			if (_aiming && ready)
+			{
+				Cast(touch - (Vector2)GetRodTipAnchor().position);
+			}
+			else if (_reeling)
+			{
+				SetReeling(false);
+			}
+			_aiming = false;
+		}
+	}
+
+	/// <summary>
+	/// Toward the aimed point, as far as it (up to the cast distance), for one charge of the bait.
+	/// </summary>
+	private void Cast(Vector2 aim)
+	{
+		if (!_hook.Bait.Consume())
+		{
+			return;
+		}
+		float castDistance = GetAttribute(FisherAttribute.CastDistance);
+		float power = Mathf.Clamp01(aim.magnitude / castDistance);
+		Message.Send(new MessageLineCast(this, _hook, aim.normalized, power));
+		Message.Send(new MessageHookShot(this, _hook, aim.normalized * power * castDistance));
+	}
+
+	private void SetReeling(bool reeling)
+	{
+		_reeling = reeling;
+		Message.Send(new MessageReel(this, _hook, reeling));
+	}
+
+	/// <summary>
+	/// Holds the hook within the line's length; while reeling, pulls it toward the rod tip, lands
+	/// it there, and strains or breaks the line when a hooked fish pulls against the reel.
+	/// </summary>
+	private void FixedUpdate()
+	{
+		if (_hook == null || _hook.Body == null)
+		{
+			return;
+		}
+		Vector2 fromTip = _hook.Swivel.position - (Vector2)GetRodTipAnchor().position;
+		float lineLength = GetAttribute(FisherAttribute.LineLength);
+		if (fromTip.magnitude > lineLength)
+		{
+			_hook.Swivel.position -= fromTip - fromTip.normalized * lineLength;
+			_hook.Swivel.velocity -= fromTip.normalized * Mathf.Max(0f, Vector2.Dot(_hook.Swivel.velocity, fromTip.normalized));
+		}
+		if (!_reeling)
+		{
+			return;
+		}
+		if (fromTip.magnitude < LandDistance)
+		{
+			Land();
+			return;
+		}
+		_hook.ApplyForce(-fromTip.normalized * GetAttribute(FisherAttribute.ReelSpeed) * ReelPull / _hook.GetTotalMass());
+		FishEntity fish = _hook.GetHookedEntity() as FishEntity;
+		float strain = fish != null ? Vector2.Dot(fish.GetSteering(), fromTip.normalized) / GetAttribute(FisherAttribute.LineTensionMax) : 0f;
+		if (strain > 1f)
+		{
+			Message.Send(new MessageLineBreak(this, _hook));
+		}
+		else if (strain >= StrainWarning != _strained)
+		{
+			_strained = !_strained;
+			if (_strained)
+			{
+				Message.Send(new MessageLineStrain(this, _hook));
+			}
+		}
+	}
+
+	/// <summary>
+	/// The hooked fish is caught, or nothing is; then a new hook is made.
+	/// </summary>
+	private void Land()
+	{
+		Entity hooked = _hook.GetHookedEntity();
+		Message.Send(hooked != null ? (Message)new MessageCatchedEntity(this, hooked) : new MessageCatchNothing(this, _hook));
+		NextHook();
+	}
+
+	/// <summary>
+	/// The old hook and its line go; a new hook is ready on the rod tip.
+	/// </summary>
+	private void NextHook()
+	{
+		if (_hook != null)
+		{
+			_hook.Destroy();
+		}
+		if (_line != null)
+		{
+			Destroy(_line.gameObject);
+		}
+		_reeling = false;
+		_strained = false;
+		_hook = CreateHook();
+		Message.Send(new MessageHookReady(this, _hook));
+	}
+
+	/// <summary>
+	/// The attribute of all the equipped gear, powers applied.
+	/// </summary>
+	private float GetAttribute(FisherAttribute attribute)
+	{
+		float value = 0f;
+		foreach (GearType type in Enum.GetValues(typeof(GearType)))
+		{
+			Gear gear = Player.Current.Gear.GetEquippedByType(type);
+			if (gear != null)
+			{
+				value += gear.GetAttribute(GearPowerContext.GetAttributeContext(gear, attribute));
+			}
+		}
+		return value;
 	}
 
 	public override void OnMessage(Message message)

@@ -8,7 +8,7 @@ public class FishAITests
 {
 	private static HookEntity NewHook(float x, float y)
 	{
-		FisherEntity fisher = FisherEntity.Create(null, new GameObject("Boat").transform);
+		FisherEntity fisher = FisherEntity.Create(new GameObject("Camera").AddComponent<GameCameraController>(), new GameObject("Boat").transform);
 		HookEntity hook = Array.Find(Object.FindObjectsOfType<HookEntity>(), (HookEntity h) => h.Fisher == fisher);
 		hook.transform.position = new Vector3(x, y, 0f);
 		return hook;
