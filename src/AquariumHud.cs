@@ -63,7 +63,7 @@ public class AquariumHud : MonoBehaviour
             return;
         }
 
-        // Escape only quits when no popups are open; otherwise those popups are left to handle it.
+        // Escape only quits when no popups are open; otherwise PopupManager closes the top one.
         if(AutoSingleton<PopupManager>.Instance.Count <= 0)
         {
             Quit();

@@ -22,7 +22,8 @@ public class Boot : MonoBehaviour
 		{
 			AutoSingleton<GameNotificationManager>.Instance,
 			AutoSingleton<TournamentManager>.Instance,
-			AutoSingleton<PlayerGameUpdateManager>.Instance
+			AutoSingleton<PlayerGameUpdateManager>.Instance,
+			AutoSingleton<InputManager>.Instance
 		};
 		AutoSingleton<LoadingManager>.Instance.Load(new LoadConfigMenu(LoadConfigMenu.NextMenuPage.world));
 	}

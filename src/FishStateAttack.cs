@@ -50,6 +50,7 @@ public class FishStateAttack : State<FishEntity>
 				fish.Think("lost it");
 				fish.ClearTarget();
 				fish.SM.ChangeState(FishStateWander.Instance);
+				return;
 			}
 			
 			if (fish.Brain.Forgot(_idea))
@@ -57,6 +58,7 @@ public class FishStateAttack : State<FishEntity>
 				fish.Think("too tired");
 				fish.ClearTarget();
 				fish.SM.ChangeState(FishStateWander.Instance);
+				return;
 			}
 		}
 

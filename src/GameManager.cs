@@ -78,6 +78,7 @@ public class GameManager : Singleton<GameManager> {
 		Config = config;
 
 		string locationId = Config.LocationConfig.Id;
+		Player.Current.Progress.SetLatestLocationId(locationId);
 		PrefabSingleton<AmbiantSoundManager>.Instance.Create();
 		PrefabSingleton<GameSoundManager>.Instance.Create();
 		PrefabSingleton<GameSpecialFXManager>.Instance.Setup(Camera);

@@ -29,9 +29,9 @@ public class MissionCatchFish : Mission
   {
     base.Setup(data);
 
-    // Amount is not saved, so it is rebuilt from completion. Example: completion 0.5 with Needed 4
-    // gives 2.
-    Amount = Mathf.FloorToInt(Completion * Needed);
+    // Amount is not saved, so it is rebuilt from completion, to the nearest whole number, as the
+    // saved float may fall just short (251 of 500 reads back as 250.99...).
+    Amount = Mathf.RoundToInt(Completion * Needed);
   }
 
   protected override void Reset()

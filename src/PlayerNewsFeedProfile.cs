@@ -52,22 +52,31 @@ public class PlayerNewsFeedProfile : Profile
 	}
 
 	/// <summary>
-	/// The friend's display name, or empty when the friend is not in the friends list.
+	/// The friend's display name, or null when the sender is not in the friends list: such news is
+	/// dropped, as the game notices drop it.
 	/// </summary>
 	private string GetFriendName(string valnevexId)
 	{
 		ValnevexFriend friend = AutoSingleton<SocialManager>.Instance.Friends.GetFriend(valnevexId);
-		return friend != null ? friend.GetDisplayName() : string.Empty;
+		return friend != null ? friend.GetDisplayName() : null;
 	}
 
 	private void OnFriendScoreBeaten(DateTime time, FriendScoreContextData context)
 	{
-		// The leaderboard type is the fish id.
-		_news.Insert(0, new FriendScoreNews(time, context.ValnevexId, GetFriendName(context.ValnevexId), context.LeaderboardType, 1f));
+		string name = GetFriendName(context.ValnevexId);
+		if (name != null)
+		{
+			// The leaderboard type is the fish id.
+			_news.Insert(0, new FriendScoreNews(time, context.ValnevexId, name, context.LeaderboardType, 1f));
+		}
 	}
 
 	private void OnFriendCatch(DateTime time, FriendCatchContextData context)
 	{
-		_news.Insert(0, new FriendCatchNews(time, context.ValnevexId, GetFriendName(context.ValnevexId), context.FishId, FishFactory.FishGeneration.GenerateFactorFromRating(context.FishRating)));
+		string name = GetFriendName(context.ValnevexId);
+		if (name != null)
+		{
+			_news.Insert(0, new FriendCatchNews(time, context.ValnevexId, name, context.FishId, FishFactory.FishGeneration.GenerateFactorFromRating(context.FishRating)));
+		}
 	}
 }

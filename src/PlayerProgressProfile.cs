@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// How far the player got: the latest location unlocked (by its Index; a new player has the
@@ -87,9 +88,15 @@ public class PlayerProgressProfile : Profile
 		return string.IsNullOrEmpty(_latestLocationId) ? GetLatestLocationUnlocked().Id : _latestLocationId;
 	}
 
+	public void SetLatestLocationId(string locationId)
+	{
+		_latestLocationId = locationId;
+	}
+
 	public LocationConfig GetLatestLocationUnlocked()
 	{
-		return Databases.LocationDB.GetAvailableLocationConfigs(_latestLocationUnlocked).Find((LocationConfig lc) => lc.Index == _latestLocationUnlocked);
+		int index = GetLatestIndexUnlocked();
+		return Databases.LocationDB.GetAvailableLocationConfigs(index).Find((LocationConfig lc) => lc.Index == index);
 	}
 
 	/// <summary>
@@ -97,7 +104,19 @@ public class PlayerProgressProfile : Profile
 	/// </summary>
 	public bool IsWorldUnlocked(WorldConfig world)
 	{
-		return Databases.LocationDB.GetAvailableLocationConfigs(_latestLocationUnlocked).Exists((LocationConfig lc) => lc.WorldId == world.Id);
+		return Databases.LocationDB.GetAvailableLocationConfigs(GetLatestIndexUnlocked()).Exists((LocationConfig lc) => lc.WorldId == world.Id);
+	}
+
+	/// <summary>
+	/// While the "Unlock everything" cheat is on, the last location counts as the latest unlocked.
+	/// </summary>
+	private int GetLatestIndexUnlocked()
+	{
+		if (AutoSingleton<CheatsManager>.Instance.UnlockEverything.IsOn)
+		{
+			return Databases.LocationDB.GetAvailableLocationConfigs(int.MaxValue).Max((LocationConfig lc) => lc.Index);
+		}
+		return _latestLocationUnlocked;
 	}
 
 	public List<Mission> GetMissions(LocationConfig lc)

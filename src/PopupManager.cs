@@ -35,6 +35,25 @@ public class PopupManager : AutoSingleton<PopupManager>
 		base.OnAwake();
 	}
 
+	private void OnEnable()
+	{
+		SystemEvents.EscapeKeyPressedEvent += OnEscapeKeyPressed;
+	}
+
+	private void OnDisable()
+	{
+		SystemEvents.EscapeKeyPressedEvent -= OnEscapeKeyPressed;
+	}
+
+	/// <summary>
+	/// Escape closes the top popup a frame later, so the other handlers of the same key (the
+	/// aquarium's quit) still see it open, whichever of them hears the key first.
+	/// </summary>
+	private void OnEscapeKeyPressed()
+	{
+		this.YieldAndExecute(Pop);
+	}
+
 	public void Push(Popup popup, PopupPriority priority)
 	{
 		ForgetDestroyed();

@@ -111,11 +111,17 @@ public class Tournament
 		return entry == null ? int.MaxValue : entry.RealPosition;
 	}
 
+	/// <summary>
+	/// Only an entered tournament posts, so looking at another board does not put the player on it.
+	/// </summary>
 	public void PostScore()
 	{
 		TournamentEntry entry = GetRankedEntry();
-		AutoSingleton<LeaderboardsManager>.Instance.PostScore(entry.GetLeaderboardId(this), Mode.GetScore(), Mode.BiggerIsBetter);
-		entry.HasNewScore = true;
+		if (entry.IsEntered)
+		{
+			AutoSingleton<LeaderboardsManager>.Instance.PostScore(entry.GetLeaderboardId(this), Mode.GetScore(), Mode.BiggerIsBetter);
+			entry.HasNewScore = true;
+		}
 	}
 
 	public void RegisterMode()

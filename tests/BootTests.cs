@@ -28,6 +28,7 @@ public class BootTests
 		Assert.True(AutoSingleton<GameNotificationManager>.IsCreated());
 		Assert.True(AutoSingleton<TournamentManager>.IsCreated());
 		Assert.True(AutoSingleton<PlayerGameUpdateManager>.IsCreated());
+		Assert.True(AutoSingleton<InputManager>.IsCreated());
 		Assert.Equal("Player", AutoSingleton<BackendManager>.Instance.Credentials.GetUsername());
 		Assert.NotNull(GameServer.GameServerHost.FindAccount("Player"));
 		Assert.NotEmpty(Player.Current.Tournaments.GetCurrentTournaments());

@@ -23,6 +23,7 @@ public class CheatsTests
 		menu.UnlockEverything();
 		EngineHost.Frame();
 		Assert.Equal(new[] { "Fish always bite: OFF", "Fast progress: ON", "Unlock everything: ON", "Coin doubler: ON" }, Texts(labels));
+		Assert.Equal("world2_1", Player.Current.Progress.GetLatestLocationUnlocked().Id);
 	}
 
 	[Fact]

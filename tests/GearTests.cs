@@ -184,6 +184,10 @@ public class GearTests
 		TestGame.StartSession(TestGame.Params("fishPerch"));
 		Assert.Equal(17.25f, Tension(rod2), 4);
 		Assert.Equal(10f, Tension(rod1));
+		EngineHost.RegisterScene("world2_1", () => new GameObject("world2_1").AddComponent<GameplayLocation>());
+		TestGame.StartSession(new GameParams(Databases.LocationDB.GetLocationConfig("world2_1")));
+		Assert.Equal(15f, Tension(rod2));
+		Assert.Equal(11.5f, Tension(rod1), 4);
 		Preference.SetHashtable("Player", new Hashtable { { "Progress", new Hashtable { { "IsSpecialShown", true }, { "LatestSpecialLocationId", "world2_1" } } } });
 		SystemEvents.OnPreferenceOverridden();
 		Assert.Equal(15f, Tension(rod2));

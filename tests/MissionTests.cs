@@ -169,4 +169,13 @@ public class MissionTests
 			mission.Stop();
 		}
 	}
+
+	[Fact]
+	public void SavedProgressComesBackWhole()
+	{
+		TestGame.Reset();
+		Hashtable saved = MissionFactory.Create(Databases.MissionDB.GetMissionConfig("missionSellFishAmount1_1")).ToJsonData();
+		saved["Completion"] = 251f / 500f;
+		Assert.Equal("251/500", MissionFactory.Create(saved.toJson().hashtableFromJson()).GetProgressDescription().ToString());
+	}
 }

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [Collection("Game")]
@@ -143,7 +144,10 @@ public class TournamentTests
 		GameServerHost.PostScore(Board(past), player, 40, true);
 		GameServerHost.PostScore(Board(past), GameServerHost.CreateAccount("Bob", "en").Id, 30, true);
 		GameServerHost.PostScore(Board(past), GameServerHost.CreateAccount("Carl", "en").Id, 20, true);
-		TournamentManager manager = Manager();
+		TestGame.RegisterScenes();
+		SceneManager.LoadScene("Boot");
+		EngineHost.Frames(3);
+		TournamentManager manager = AutoSingleton<TournamentManager>.Instance;
 		Tournament today = Current("tournamentDaily");
 		today.Enter();
 		today.Mode.OverwriteScore(50);
@@ -186,12 +190,14 @@ public class TournamentTests
 	}
 
 	[Fact]
-	public void BoardAndLocalScoreKeepTheBetterOne()
+	public void BoardAndLocalScoreKeepTheBetterOneOnceEntered()
 	{
 		TestGame.Reset();
 		string player = Login();
 		Manager();
 		Tournament t = Current("tournamentDaily");
+		AutoSingleton<LeaderboardsManager>.Instance.RefreshRankedLeaderboard(Board(t), "", true);
+		Assert.Empty(GameServerHost.GetRankedScores(Board(t), true));
 		t.Enter();
 		t.Mode.OverwriteScore(50);
 		GameServerHost.PostScore(Board(t), player, 70, true);

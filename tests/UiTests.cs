@@ -19,18 +19,19 @@ public class UiTests
 	}
 
 	[Fact]
-	public void EscapeQuitsTheAquariumOnlyWhenNothingLoadsAndNoPopupIsOpen()
+	public void EscapeClosesTheTopPopupElseQuitsTheAquariumWhenNothingLoads()
 	{
 		TestGame.Reset();
 		TestGame.RegisterScenes();
 		RegisterAquarium("Aquarium");
 		AutoSingleton<InputManager>.Instance.ToString();
+		AutoSingleton<PopupManager>.Instance.ToString();
 		AutoSingleton<LoadingManager>.Instance.Load(new LoadConfigAquarium());
 		Escape();
 		AutoSingleton<PopupManager>.Instance.Push(PopupCheatList.Create("Popup"), PopupPriority.normal);
 		Escape();
 		Assert.Equal(new[] { "Aquarium" }, EngineHost.LoadedScenes);
-		AutoSingleton<PopupManager>.Instance.Pop();
+		Assert.Equal(0, AutoSingleton<PopupManager>.Instance.Count);
 		Escape();
 		Assert.Equal(new[] { "Menu" }, EngineHost.LoadedScenes);
 	}
