@@ -320,8 +320,9 @@ public class Player : IBackendProfile, IComparable
 	private void OnBeforePreferenceSave(bool pause)
 	{
 		// Writes the sections into preferences just before preferences are persisted, so the write
-		// contains current data.
+		// contains current data; the server gets the same data.
 		this.Save();
+		AutoSingleton<BackendManager>.Instance.PutProfile(this);
 	}
 
 	/// <summary>

@@ -9,8 +9,8 @@ using System.Linq;
 namespace GameServer
 {
 	/// <summary>
-	/// Keeps accounts (with friends and an inbox) and leaderboards (each account's best score per
-	/// leaderboard id), and answers from them.
+	/// Keeps accounts (with friends and an inbox), leaderboards (each account's best score per
+	/// leaderboard id) and each account's stored profile, and answers from them.
 	/// </summary>
 	public static class GameServerHost
 	{
@@ -21,15 +21,21 @@ namespace GameServer
 		/// </summary>
 		private static Dictionary<string, Dictionary<string, int>> _leaderboards = new Dictionary<string, Dictionary<string, int>>();
 
+		/// <summary>
+		/// Account id to the profile (JSON) it stored last.
+		/// </summary>
+		private static Dictionary<string, string> _profiles = new Dictionary<string, string>();
+
 		private static int _nextAccountId = 1;
 
 		/// <summary>
-		/// Forgets every account, message and score.
+		/// Forgets every account, message, score and profile.
 		/// </summary>
 		public static void Reset()
 		{
 			_accounts.Clear();
 			_leaderboards.Clear();
+			_profiles.Clear();
 			_nextAccountId = 1;
 		}
 
@@ -97,6 +103,28 @@ namespace GameServer
 				scores[accountId] = score;
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Stores the account's profile (JSON) in place of the one before; a put from an unknown
+		/// account is refused.
+		/// </summary>
+		public static void PutProfile(string accountId, string profile)
+		{
+			if (GetAccount(accountId) != null)
+			{
+				_profiles[accountId] = profile;
+			}
+		}
+
+		/// <summary>
+		/// The profile the account stored last, or null.
+		/// </summary>
+		public static string GetProfile(string accountId)
+		{
+			string profile;
+			_profiles.TryGetValue(accountId, out profile);
+			return profile;
 		}
 
 		/// <summary>
