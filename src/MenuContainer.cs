@@ -17,4 +17,9 @@ public class MenuContainer : AutoSingleton<MenuContainer>
 	{
 		AutoSingleton<MenuManager>.Instance.Push(MenuCurrentTournaments.Create());
 	}
+
+	public void ShowNewsFeed(NewsFeedType type)
+	{
+		AutoSingleton<MenuManager>.Instance.Push(MenuNewsFeed.Create(type));
+	}
 }

@@ -162,4 +162,9 @@ public class PlayerTournamentsProfile : Profile
 	{
 		return _fishingCrewName;
 	}
+
+	public void SetFishingCrewName(string name)
+	{
+		_fishingCrewName = name;
+	}
 }

@@ -57,6 +57,7 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 		GameEvents.GameplayLocationLoadedEvent += OnLocationLoaded;
 		GameEvents.GameplayLocationLeftEvent += OnLocationLeft;
 		GameEvents.TournamentRedeemedEvent += OnTournamentRedeemed;
+		GameEvents.FishingCrewRequiredEvent += OnFishingCrewRequired;
 		// special tournament popup when coming back to main menu
 		GameEvents.MainMenuShownEvent += OnMainMenuShown;
 
@@ -73,6 +74,7 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 		GameEvents.GameplayLocationLoadedEvent -= OnLocationLoaded;
 		GameEvents.GameplayLocationLeftEvent -= OnLocationLeft;
 		GameEvents.TournamentRedeemedEvent -= OnTournamentRedeemed;
+		GameEvents.FishingCrewRequiredEvent -= OnFishingCrewRequired;
 		GameEvents.MainMenuShownEvent -= OnMainMenuShown;
 		SystemEvents.LeaderboardRankedUpdatedEvent -= OnLeaderboardUpdated;
 		SystemEvents.ScheduleNotificationsEvent -= OnScheduleNotifications;
@@ -121,6 +123,14 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 				Player.Current.Tournaments.AddViewedPopup(tournamentIdOnly);
 			}
 		}
+	}
+
+	/// <summary>
+	/// A crew tournament was entered with no crew: the player is asked for a crew name at once.
+	/// </summary>
+	private void OnFishingCrewRequired()
+	{
+		AutoSingleton<PopupManager>.Instance.Push(PopupFishingCrew.Create(), PopupPriority.immediate);
 	}
 
 	private void OnLocationLoaded(GameplayLocation location)

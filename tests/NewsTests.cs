@@ -65,6 +65,27 @@ public class NewsTests
 		Assert.Equal("Dan beat your record for Pike!", Player.Current.NewsFeed.GetNews()[0].GetDescription().ToString());
 	}
 
+	[Fact]
+	public void TheFeedPageListsFriendsNewsNewestFirstAndMarksItRead()
+	{
+		TestGame.Reset();
+		long time = new DateTime(2024, 5, 1, 12, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
+		ArrayList saved = new ArrayList
+		{
+			new Hashtable { { "Type", "friendCatch" }, { "Timestamp", time }, { "DisplayName", "Ann" }, { "FishId", "fishCarp" }, { "IsRead", false } },
+			new Hashtable { { "Type", "friendScore" }, { "Timestamp", time + 1 }, { "DisplayName", "Dan" }, { "FishId", "fishPike" }, { "IsRead", false } }
+		};
+		Reload(new Hashtable { { "NewsFeed", new Hashtable { { "News", saved } } } });
+		new UnityEngine.GameObject("CameraGUI").AddComponent<CameraGUI>();
+		AutoSingleton<MenuContainer>.Instance.ShowNewsFeed(NewsFeedType.friends);
+
+		MenuNewsFeed page = UnityEngine.Object.FindObjectOfType<MenuNewsFeed>();
+		TMPro.TextMeshProUGUI[] labels = Array.FindAll(page.GetComponentsInChildren<TMPro.TextMeshProUGUI>(), (t) => t.name == "Title" || t.name == "Description");
+		string[] texts = Array.ConvertAll(labels, (t) => t.text);
+		Assert.Equal(new[] { "News", "Record beaten!", "Dan beat your record for Pike!", "Friend catch!", "Ann caught a Carp <sprite name=\"ratingD\">!" }, texts);
+		Assert.True(Player.Current.NewsFeed.GetNews().TrueForAll((INews n) => n.IsRead()));
+	}
+
 	private static void Push(string to, BackendMessageType type, Hashtable data)
 	{
 		BackendNotificationsApiClient.Push(new PushNotificationQuery(type, to, "", "", data), () => { }, (string e) => { });

@@ -320,4 +320,26 @@ public class TournamentTests
 			}
 		}
 	}
+
+	[Fact]
+	public void EnteringACrewTournamentWithoutACrewAsksForANameAndConfirmingItLetsItEnter()
+	{
+		TestGame.Reset();
+		TournamentManager manager = Manager();
+		Player.Current.Loot.AddLoot("lootCoin", 100, new EventContextIncome(EventContextAction.redeem));
+		Tournament crew = Current("tournamentCrewDaily");
+		manager.EnterRankedTournament(crew, null, null);
+		PopupFishingCrew popup = UnityEngine.Object.FindObjectOfType<PopupFishingCrew>();
+		UnityEngine.UI.Button[] buttons = popup.GetComponentsInChildren<UnityEngine.UI.Button>();
+		EngineHost.Click(buttons[0]);
+		string offered = GameObject.Find("CrewName").GetComponent<TMPro.TextMeshProUGUI>().text;
+		EngineHost.Click(buttons[1]);
+
+		Assert.True(popup == null);
+		Assert.Contains(offered, Resources.Load<TextAsset>("FishingCrewNames").text);
+		Assert.Equal(offered, Player.Current.Tournaments.GetFishingCrewName());
+		manager.EnterRankedTournament(crew, null, null);
+		Assert.True(crew.IsEntered);
+		Assert.Equal(0, Loot("lootCoin"));
+	}
 }
