@@ -7,7 +7,7 @@ public class AquariumManager : Singleton<AquariumManager>
 	/// <summary>
 	/// The id of the player's own aquarium, which is also the text key of its title.
 	/// </summary>
-	private const string PLAYER_AQUARIUM_ID = "txt_aquarium";
+	public const string PLAYER_AQUARIUM_ID = "txt_aquarium";
 
 	protected override void OnStart()
 	{

@@ -66,10 +66,12 @@ public class GameManager : Singleton<GameManager> {
 	
 	public void OnEnable() {
 		GameEvents.GameplayLocationLoadedEvent	+= OnLocationLoaded;
+		GameEvents.MessageEvent					+= OnMessage;
 	}
 	
 	public void OnDisable() {
 		GameEvents.GameplayLocationLoadedEvent	-= OnLocationLoaded;
+		GameEvents.MessageEvent					-= OnMessage;
 	}
 	
 	// Methods
@@ -139,6 +141,22 @@ public class GameManager : Singleton<GameManager> {
 		
 		// Start the game
 		Message.Send(new MessageGameSetup(null, null, Config));
+	}
+	
+	/// <summary>
+	/// A fish that the fisher lands takes the bonuses of the equipped gear before anything reads
+	/// its price or XP, gives its XP, goes in the fish book, and is shown with its choices.
+	/// </summary>
+	private void OnMessage(Message m) {
+		FishEntity fish = m.To as FishEntity;
+		if (m is MessageCatchedEntity && fish != null && _fisher != null && m.From == _fisher) {
+			FishProfile profile = fish.Profile;
+			profile.BonusValue = Player.Current.Gear.ApplyPowers(GearPowerContext.GetFishValueContext(profile), profile.BonusValue);
+			profile.BonusXP = Player.Current.Gear.ApplyPowers(GearPowerContext.GetFishXPContext(profile), profile.BonusXP);
+			Player.Current.Loot.AddLoot(LootDatabase.LOOT_XP_ID, profile.GetXP(), new EventContextIncome(EventContextAction.invalid));
+			Player.Current.FishBook.AddFish(profile);
+			AutoSingleton<PopupManager>.Instance.Push(PopupFish.Create(profile, Config.LocationConfig.WorldId), PopupPriority.normal);
+		}
 	}
 	
 	public void Quit() {

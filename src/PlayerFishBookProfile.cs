@@ -42,4 +42,16 @@ public class PlayerFishBookProfile : Profile
 	{
 		return GetFishProfile(config.Id);
 	}
+
+	/// <summary>
+	/// Keeps a caught fish when the book has none of it, or when it sorts above the one kept.
+	/// </summary>
+	public void AddFish(FishProfile profile)
+	{
+		FishProfile kept = GetFishProfile(profile.Config);
+		if (kept == null || profile.CompareTo(kept) > 0)
+		{
+			_fish[profile.Config.Id] = profile;
+		}
+	}
 }

@@ -81,6 +81,18 @@ public class PlayerGearProfile : Profile
 		return gear;
 	}
 
+	/// <summary>
+	/// The input with the powers of each equipped piece applied in turn.
+	/// </summary>
+	public float ApplyPowers(GearPowerContext context, float input)
+	{
+		foreach (Gear gear in _equipped.Values)
+		{
+			input = gear.ApplyPowers(context, input);
+		}
+		return input;
+	}
+
 	public void Equip(Gear gear)
 	{
 		_equipped[gear.Type] = gear;
