@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>
 /// Does the engine's part for one play of the game and prints what happens: it registers the
@@ -19,6 +20,7 @@ public static class Program
 	private static bool _menuShown;
 	private static bool _landed;
 	private static bool _caught;
+	private static bool _sold;
 	/// <summary>
 	/// A point of the screen (in pixels) up and to the right of the fisher, whom the camera keeps
 	/// in the middle of its 1280 by 720 view.
@@ -61,6 +63,8 @@ public static class Program
 		Singleton<GameManager>.Instance.Quit();
 		EngineHost.Frames(2);
 		Console.WriteLine("Back at the menu: " + _menuShown + "; coins: " + Player.Current.Loot.GetLootAmount(LootDatabase.LOOT_COIN_ID));
+		EngineHost.Quit();
+		Console.WriteLine("Quit; the profile is saved in " + EngineHost.DataPath + ".");
 	}
 
 	/// <summary>
@@ -87,6 +91,14 @@ public static class Program
 		}
 		EngineHost.Release();
 		EngineHost.Frame();
+		if (_caught)
+		{
+			// The caught fish's popup: sell the first, keep the next in the aquarium.
+			string choice = _sold ? "Aquarium" : "Sell";
+			EngineHost.Click(GameObject.Find(choice).GetComponent<Button>());
+			Console.WriteLine("Chose " + choice + ": " + Player.Current.Loot.GetLootAmount(LootDatabase.LOOT_COIN_ID) + " coins, " + Player.Current.Loot.GetLootAmount(LootDatabase.LOOT_XP_ID) + " XP, " + Player.Current.Aquarium.GetAquarium().Fish.Count + " fish in the aquarium.");
+			_sold = true;
+		}
 		return _caught;
 	}
 
@@ -104,6 +116,7 @@ public static class Program
 		});
 		EngineHost.RegisterScene("Game", () =>
 		{
+			new GameObject("CameraGUI").AddComponent<CameraGUI>();
 			GameObject go = new GameObject("GameManager");
 			go.SetActive(false);
 			GameManager manager = go.AddComponent<GameManager>();

@@ -76,8 +76,10 @@ public class NewsTests
 			new Hashtable { { "Type", "friendScore" }, { "Timestamp", time + 1 }, { "DisplayName", "Dan" }, { "FishId", "fishPike" }, { "IsRead", false } }
 		};
 		Reload(new Hashtable { { "NewsFeed", new Hashtable { { "News", saved } } } });
-		new UnityEngine.GameObject("CameraGUI").AddComponent<CameraGUI>();
-		AutoSingleton<MenuContainer>.Instance.ShowNewsFeed(NewsFeedType.friends);
+		TestGame.RegisterScenes();
+		UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
+		UnityEngine.EngineHost.Frame();
+		UnityEngine.EngineHost.Click(UnityEngine.GameObject.Find("News").GetComponent<UnityEngine.UI.Button>());
 
 		MenuNewsFeed page = UnityEngine.Object.FindObjectOfType<MenuNewsFeed>();
 		TMPro.TextMeshProUGUI[] labels = Array.FindAll(page.GetComponentsInChildren<TMPro.TextMeshProUGUI>(), (t) => t.name == "Title" || t.name == "Description");

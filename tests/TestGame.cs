@@ -31,6 +31,7 @@ public static class TestGame
 		});
 		EngineHost.RegisterScene("Game", () =>
 		{
+			new GameObject("CameraGUI").AddComponent<CameraGUI>();
 			GameObject go = new GameObject("GameManager");
 			go.SetActive(false);
 			GameManager manager = go.AddComponent<GameManager>();
