@@ -11,20 +11,17 @@ public class Boot : MonoBehaviour
 	private void Start()
 	{
 		Databases.Load();
-		Player player = Player.Current;
+		_ = Player.Current;
 		AutoSingleton<BackendManager>.Instance.Login(_username, OnLoggedIn);
 	}
 
 	private void OnLoggedIn()
 	{
 		// Each manager makes itself on first use and keeps itself across scene loads.
-		MonoBehaviour[] managers =
-		{
-			AutoSingleton<GameNotificationManager>.Instance,
-			AutoSingleton<TournamentManager>.Instance,
-			AutoSingleton<PlayerGameUpdateManager>.Instance,
-			AutoSingleton<InputManager>.Instance
-		};
+		_ = AutoSingleton<GameNotificationManager>.Instance;
+		_ = AutoSingleton<TournamentManager>.Instance;
+		_ = AutoSingleton<PlayerGameUpdateManager>.Instance;
+		_ = AutoSingleton<InputManager>.Instance;
 		AutoSingleton<LoadingManager>.Instance.Load(new LoadConfigMenu(LoadConfigMenu.NextMenuPage.world));
 	}
 }

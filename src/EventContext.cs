@@ -5,11 +5,5 @@ public class EventContext
 {
 	public EventContext(EventContextCategory category, EventContextAction action)
 	{
-		Category = category;
-		Action = action;
 	}
-
-	public EventContextCategory Category { get; private set; }
-
-	public EventContextAction Action { get; private set; }
 }

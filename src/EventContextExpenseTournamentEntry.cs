@@ -5,11 +5,5 @@ public class EventContextExpenseTournamentEntry : EventContextExpense
 {
 	public EventContextExpenseTournamentEntry(TournamentConfig config) : base(EventContextAction.tournamentEntryFee)
 	{
-		Config = config;
 	}
-
-	/// <summary>
-	/// The tournament that was entered.
-	/// </summary>
-	public TournamentConfig Config { get; private set; }
 }

@@ -130,14 +130,6 @@ public static class GameEvents
 
 	public static event Action<bool> GamePausedEvent;
 
-	public static void OnGamePaused(bool pause)
-	{
-		if (GamePausedEvent != null)
-		{
-			GamePausedEvent(pause);
-		}
-	}
-
 	public static event Action<GameplayLocation> GameplayLocationLeftEvent;
 
 	public static void OnGameplayLocationLeft(GameplayLocation location)

@@ -7,10 +7,7 @@ public class LoadConfigMuseum : LoadConfig
 	public LoadConfigMuseum(string worldId, string friendId) : base(worldId)
 	{
 		WorldId = worldId;
-		FriendId = friendId;
 	}
 
 	public string WorldId { get; private set; }
-
-	public string FriendId { get; private set; }
 }

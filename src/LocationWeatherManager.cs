@@ -1,17 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The weather of the session: the effect its special fish call for (Invalid when none does).
+/// The weather part of a location scene, which the session holds; nothing in it yet.
 /// </summary>
 public class LocationWeatherManager : MonoBehaviour
 {
-	public WeatherEffect Effect
-	{
-		get; private set;
-	}
-
-	public void Setup(GameParams gameParams)
-	{
-		Effect = gameParams.GetWeatherEffect();
-	}
 }

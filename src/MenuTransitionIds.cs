@@ -3,9 +3,5 @@
 /// </summary>
 public enum MenuTransitionIds
 {
-	fade,
-	slideLeft,
-	slideRight,
-	slideUp,
-	slideDown
+	fade
 }

@@ -1,9 +1,8 @@
 /// <summary>
-/// Which tournaments a list keeps: crew ones, personal ones, or all.
+/// Which tournaments a list keeps: crew ones or personal ones.
 /// </summary>
 public enum TournamentFilter
 {
 	FishingCrew,
-	Personal,
-	All
+	Personal
 }

@@ -9,6 +9,4 @@ public struct WeatherConfig
 
 	public string Id;
 	public List<WeatherEffect> Effects;
-
-	public bool IsValid() { return Id != Invalid.Id; }
 }

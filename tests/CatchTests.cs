@@ -61,11 +61,11 @@ public class CatchTests
 	{
 		TestGame.Reset();
 		List<string> raised = new List<string>();
-		List<EventContextAction> paid = new List<EventContextAction>();
+		List<int> paid = new List<int>();
 		Action<FishProfile> sold = (FishProfile f) => raised.Add("sold " + f.GetRating());
 		Action<FishProfile> museum = (FishProfile f) => raised.Add("museum " + f.GetRating());
 		Action<FishProfile, AquariumProfile> aquarium = (FishProfile f, AquariumProfile a) => raised.Add("aquarium " + f.GetRating() + " " + a.Id);
-		Action<Inventory, int, EventContext> loot = (Inventory i, int d, EventContext c) => paid.Add(c.Action);
+		Action<Inventory, int, EventContext> loot = (Inventory i, int d, EventContext c) => paid.Add(d);
 		GameEvents.FishSoldEvent += sold;
 		GameEvents.FishSentToMuseumEvent += museum;
 		GameEvents.FishAddedToAquariumEvent += aquarium;
@@ -93,8 +93,8 @@ public class CatchTests
 			}
 		}
 		Assert.Equal(new[] { "sold D", "aquarium C txt_aquarium", "museum B", "sold A" }, raised);
-		Assert.Equal(new[] { EventContextAction.fishSold, EventContextAction.fishSentToMuseum, EventContextAction.fishSold }, paid);
 		int d = fish[0].GetSellingPrice().Amount, b = fish[2].GetMuseumSellingPrice().Amount, a = fish[3].GetSellingPrice().Amount;
+		Assert.Equal(new[] { d, 2 * b, 2 * a }, paid);
 		Assert.Equal(d + 2 * (b + a), Player.Current.Loot.GetLootAmount("lootCoin"));
 		List<Mission> missions = Player.Current.Progress.GetMissions(Databases.LocationDB.GetLocationConfig("world1_1"));
 		Assert.Equal(new[] { d + b + a + "/500", "1/2" }, missions.GetRange(6, 2).ConvertAll((Mission m) => m.GetProgressDescription().ToString()));

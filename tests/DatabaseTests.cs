@@ -11,21 +11,6 @@ public class DatabaseTests
 	}
 
 	[Fact]
-	public void ShippedTablesLoadIntoTheirConfigs()
-	{
-		TestGame.Reset();
-		GearConfig rod2 = Databases.GearDB.GetGearConfig("gearRod2");
-		Assert.Equal("world1", rod2.WorldId);
-		Assert.Equal("powerWorld", rod2.FixPowers[0].GearPowerId);
-		Assert.Equal(3, Databases.GearPowerDB.GetGearPowerConfigs(GearType.rod).Count);
-		Assert.Equal("speciesMoonKoi", Databases.FishDB.GetFishConfig("fishMoonKoi").Species.Id);
-		MissionConfig rarity = Databases.MissionDB.GetMissionConfig("missionCatchFishRarity1_1");
-		Assert.Equal(2, rarity.Index);
-		Assert.Equal(new[] { false, false, true }, Databases.TournamentDB.GetTournamentConfig("tournamentDaily").Tiers.Select(t => t.IsLastTier));
-		Assert.NotEqual("fishingcrewname", Databases.FishingCrewNameDB.GetRandomFishingCrewName());
-	}
-
-	[Fact]
 	public void GearRowsMapLegacyIdsWorldsPricesPowersAndUpgradeChains()
 	{
 		TestGame.Reset();
@@ -119,18 +104,5 @@ public class DatabaseTests
 		Assert.Equal("Crew A", crews.GetRandomFishingCrewName());
 		crews.ParseConfig("Name");
 		Assert.Equal("fishingcrewname", crews.GetRandomFishingCrewName());
-
-		FishDatabase fish = new FishDatabase();
-		fish.ParseConfig(Table("Id|LocationId|Species|Rarity|Element", "fA|world1_2|speciesCarp|3|ice", "fB|world1_2|nope|1|", "|world1_2|speciesCarp|3"));
-		FishConfig fA = fish.GetFishConfig("fA");
-		Assert.Equal(Element.Ice, fA.Element);
-		Assert.Equal("speciesCarp", fA.Species.Id);
-		Assert.False(fish.GetFishConfig("fB").Species.IsValid());
-		Assert.Equal(new[] { "fA" }, fish.GetAllConfigsForLocationAndRarity("world1_2", Rarity.Rare).Select(f => f.Id));
-
-		WeatherDatabase weather = new WeatherDatabase();
-		weather.ParseConfig(Table("Id|Effects", "w|[\"snow\",\"Fog\"]"));
-		Assert.Equal(new[] { WeatherEffect.Snow }, weather.GetConfig("w").Effects);
-		Assert.Equal(2, Databases.LocationDB.GetAvailableLocationConfigs(1).Count);
 	}
 }

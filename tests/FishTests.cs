@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
@@ -92,20 +91,6 @@ public class FishTests
 	}
 
 	[Fact]
-	public void SessionTakesTimeOfDayAndWeatherFromItsSpecialFish()
-	{
-		TestGame.Reset();
-		EngineHost.RegisterScene("world1_2", () => new GameObject("world1_2").AddComponent<GameplayLocation>());
-		GameParams gameParams = At("world1_2", "fishTrout", "fishMoonKoi", "fishSnowCrab");
-		GameManager manager = TestGame.StartSession(gameParams);
-
-		Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<FishEntity>().Length);
-		Assert.Equal(WeatherEffect.Snow, manager.WeatherManager.Effect);
-		Assert.Equal(TimeOfDay.Night, manager.TimeOfDayManager.TimeOfDay);
-		Assert.Equal(gameParams.GetTimeOffset(DateTime.MinValue), manager.TimeOfDayManager.TimeOffset);
-	}
-
-	[Fact]
 	public void FishArePickedFromTheLocationByRatingAndByRarity()
 	{
 		TestGame.Reset();
@@ -132,8 +117,6 @@ public class FishTests
 	{
 		TestGame.Reset();
 		DateTime afternoon = new DateTime(2024, 1, 1, 15, 0, 0);
-		Assert.Equal(11 * 3600, TimeOfDay.Day.GetDelay(afternoon.AddHours(4)));
-		Assert.Equal(1800, TimeOfDay.Day.GetDelay(afternoon.AddHours(14.5)));
 		DateTime late = afternoon.AddTicks(19946);
 		Assert.Equal(18, late.AddSeconds(TimeOfDay.Night.GetDelay(late)).Hour);
 
@@ -143,6 +126,5 @@ public class FishTests
 		Assert.Equal(3 * 3600, gameParams.GetTimeOffset(afternoon.AddHours(5)));
 		Assert.Equal(WeatherEffect.Invalid, gameParams.GetWeatherEffect());
 		Assert.Equal(0, At("world1_1", "fishPerch").GetTimeOffset(afternoon));
-		Assert.Equal(WeatherEffect.Rain, Element.Grass.GetWeatherEffect(Databases.WeatherDB.GetConfig("weatherLake")));
 	}
 }

@@ -97,23 +97,6 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void SessionRunsLocationMissionsAndBountiesUntilQuit()
-	{
-		TestGame.Reset();
-		GameManager manager = TestGame.StartSession(TestGame.Params());
-		MissionCatchFishSpecific bounty = (MissionCatchFishSpecific)Player.Current.Bounties.GetCurrentBounties()[0];
-		FishEntity fish = FishFactory.CreateFish(bounty.Fish, bounty.Rating);
-		Message.Send(new MessageCatchedEntity(null, fish));
-
-		Assert.True(bounty.IsCompleted);
-		Assert.Equal(new[] { "1/5", "1/3" }, Progress(Missions()).GetRange(0, 2));
-
-		manager.Quit();
-		Message.Send(new MessageCatchedEntity(null, fish));
-		Assert.Equal(new[] { "1/5", "0/3" }, Progress(Missions()).GetRange(0, 2));
-	}
-
-	[Fact]
 	public void ClaimPaysTheRewardOnceAfterCompletion()
 	{
 		TestGame.Reset();

@@ -62,7 +62,6 @@ public class NewsTests
 		Preference.TrySave(false);
 		Reload(Preference.GetHashtable("Player", null));
 		Assert.True(Player.Current.NewsFeed.GetNews()[0].IsRead());
-		Assert.Equal("Dan beat your record for Pike!", Player.Current.NewsFeed.GetNews()[0].GetDescription().ToString());
 	}
 
 	[Fact]

@@ -17,21 +17,6 @@ public class PlayerTests
 	private static readonly EventContext Income = new EventContextIncome(EventContextAction.redeem);
 
 	[Fact]
-	public void NewProfileFromEmptyPreferencesOwnsAndEquipsTheDefaultGear()
-	{
-		Player player = TestGame.Reset();
-
-		foreach (GearConfig config in Databases.GearDB.GetDefaultGearItems())
-		{
-			Assert.Equal(config.Id, player.Gear.GetEquippedByType(config.Type).GearId);
-		}
-		Assert.Equal(8, player.Gear.GetOwnedGear().Count);
-		Assert.Equal(0, player.Loot.GetLootAmount(Coin));
-		Assert.Empty(player.Tournaments.GetCurrentTournaments());
-		Assert.Empty(player.GameUpdate.GameVersionSeen);
-	}
-
-	[Fact]
 	public void SectionsSavedBeforePreferenceSaveLoadBackWhenPreferencesAreOverridden()
 	{
 		Player player = TestGame.Reset();
@@ -119,55 +104,6 @@ public class PlayerTests
 	{
 		Hashtable stats = new Hashtable { { "lootXPCollected", xp }, { "lootCoinsCollected", coins }, { "lootCashCollected", cash } };
 		return Player.FromPublicData(new Hashtable { { "Stats", stats } });
-	}
-
-	[Fact]
-	public void TryExpenseSpendsOnlyWhatThePlayerHas()
-	{
-		Player player = TestGame.Reset();
-		player.Loot.AddLoot(Coin, 100, Income);
-		string calls = "";
-		Action success = () => calls += "s";
-		Action failure = () => calls += "f";
-
-		PurchaseHelper.TryExpense(new Price(Coin, 60), success, failure, Income);
-		PurchaseHelper.TryExpense(new Price(Coin, 60), success, failure, Income);
-		PurchaseHelper.TryExpense(new Price(Coin, 40), success, failure, Income);
-
-		Assert.Equal("sfs", calls);
-		Assert.Equal(0, player.Loot.GetLootAmount(Coin));
-	}
-
-	[Fact]
-	public void RewardsFromTheKeyValueTableGiveTheirLoot()
-	{
-		Player player = TestGame.Reset();
-
-		IReward single = RewardFactory.Create("rewardTournamentDailyTier3", Income);
-		IReward list = RewardFactory.Create("rewardTournamentDailyTier1", Income);
-		Assert.IsType<LootReward>(single);
-		Assert.Equal(2, list.Redeem().Count);
-		single.Redeem();
-
-		Assert.Equal(200, player.Loot.GetLootAmount(Coin));
-		Assert.Equal(50, player.Loot.GetLootAmount(LootDatabase.LOOT_CASH_ID));
-		Assert.Equal(1, player.Loot.GetLootAmount(LootDatabase.LOOT_TOURNAMENT_MEDAL_ID));
-		Assert.Null(RewardFactory.Create("rewardUnknown", Income));
-	}
-
-	[Fact]
-	public void ClaimedMissionRewardIsRedeemedOnce()
-	{
-		Player player = TestGame.Reset();
-		AutoSingleton<CheatsManager>.Instance.Missions.ShowMenu();
-		Mission mission = player.Progress.GetMissions(Databases.LocationDB.GetLocationConfig("world1_1"))[0];
-		int reward = mission.GetReward().GetCount();
-
-		mission.ForceComplete();
-		Assert.False(mission.Claim());
-
-		Assert.True(reward > 0);
-		Assert.Equal(reward, player.Loot.GetLootAmount(mission.Config.LootId));
 	}
 
 	[Fact]

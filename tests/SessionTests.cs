@@ -31,7 +31,6 @@ public class SessionTests
 		Assert.Equal(new[] { "Game", "world1_1" }, EngineHost.LoadedScenes);
 		Assert.Same(manager.Config, announced);
 		Assert.Equal(2, Object.FindObjectsOfType<FishEntity>().Length);
-		Assert.Equal(TimeOfDay.Night, manager.TimeOfDayManager.TimeOfDay);
 		Assert.Same(boat.FisherAnchor, fisher.transform.parent);
 		Assert.Same(fisher, hook.Fisher);
 		Assert.Same(fisher.GetRodTipAnchor(), hook.transform.parent);

@@ -111,7 +111,7 @@ public class TournamentTests
 			manager.EnterRankedTournament(Current("tournamentCrewDaily"), null, onFailure);
 			Assert.Equal(2, failures);
 			Assert.Equal(1, crewPrompts);
-			Assert.Empty(manager.GetEnteredTournaments(TournamentFilter.All));
+			Assert.Empty(manager.GetCurrentTournaments().FindAll((t) => t.IsEntered));
 
 			Preference.SetHashtable("Player", new Hashtable { { "Loot", new Hashtable { { "lootCoin", 160 } } }, { "Tournaments", new Hashtable { { "FishingCrewName", "Sharks" } } } });
 			SystemEvents.OnPreferenceOverridden();
@@ -127,7 +127,7 @@ public class TournamentTests
 			Tournament crew = Current("tournamentCrewDaily");
 			Assert.True(crew.IsEntered);
 			Assert.Equal(crew.GetRankedEntry().GetCrewLeaderboardId(crew) + "_Sharks", Board(crew));
-			Assert.Equal(2, manager.GetEnteredTournaments(TournamentFilter.All).Count);
+			Assert.Equal(2, manager.GetCurrentTournaments().FindAll((t) => t.IsEntered).Count);
 		}
 		finally
 		{
@@ -308,7 +308,6 @@ public class TournamentTests
 		Assert.Empty(manager.GetEnteredTournaments(TournamentFilter.FishingCrew));
 		Assert.Equal(new[] { "tournamentCrewDaily" }, manager.GetPastTournaments(TournamentFilter.FishingCrew).ConvertAll((t) => t.Config.Id));
 		Assert.Equal(1, manager.GetUnclaimedTournamentCount(TournamentFilter.Personal));
-		Assert.Equal(2, manager.GetUnclaimedTournamentCount(TournamentFilter.All));
 	}
 
 	[Fact]

@@ -48,7 +48,7 @@ public class UiTests
 		AutoSingleton<MenuManager>.Instance.Push(main);
 		Menu page = new GameObject("Page").AddComponent<Menu>();
 		SpriteRenderer sprite = new GameObject("Sprite").AddComponent<SpriteRenderer>();
-		sprite.transform.SetParent(page.transform);
+		sprite.transform.parent = page.transform;
 		AutoSingleton<MenuManager>.Instance.Push(page);
 		Assert.False(page.IsOpening);
 		Assert.Null(page.transform.parent);
@@ -57,7 +57,7 @@ public class UiTests
 		Assert.Equal(1, canvas.sortingOrder);
 		Assert.Equal(1, sprite.sortingOrder);
 		Assert.Same(GameObject.Find("CameraGUI").GetComponent<Camera>(), canvas.worldCamera);
-		Assert.False(main.gameObject.activeSelf);
+		Assert.False(main.gameObject.activeInHierarchy);
 
 		try
 		{
@@ -68,38 +68,8 @@ public class UiTests
 			GameEvents.MainMenuShownEvent -= onShown;
 		}
 		Assert.True(page == null && canvas == null);
-		Assert.True(main.gameObject.activeSelf);
+		Assert.True(main.gameObject.activeInHierarchy);
 		Assert.Equal(2, shown);
-	}
-
-	[Fact]
-	public void AMenuWithAnAnimatorOpensAndClosesThroughIt()
-	{
-		TestGame.Reset();
-		GameObject go = new GameObject("Menu");
-		go.SetActive(false);
-		Animator animator = go.AddComponent<Animator>();
-		Menu menu = go.AddComponent<Menu>();
-		EngineHost.SetField(menu, "_transition", MenuTransitionIds.slideUp);
-		go.SetActive(true);
-		AutoSingleton<MenuManager>.Instance.Push(menu);
-		menu.Close();
-		Assert.True(menu.IsOpening && menu.IsClosing && menu != null);
-		Assert.Equal(3, animator.GetInteger("Transition"));
-		Assert.True(animator.GetBool("Show") && animator.GetBool("Dismiss"));
-	}
-
-	[Fact]
-	public void BootMenuShowsTheFisherStruggling()
-	{
-		TestGame.Reset();
-		GameObject go = new GameObject("MenuBoot");
-		go.SetActive(false);
-		FisherAnimator fisher = new GameObject("Fisher").AddComponent<FisherAnimator>();
-		EngineHost.SetField(go.AddComponent<MenuBoot>(), "_animator", fisher);
-		go.SetActive(true);
-		EngineHost.Frame();
-		Assert.Equal((int)FisherAnimationState.bigStruggle, fisher.GetComponent<Animator>().GetInteger("State"));
 	}
 
 	[Fact]
@@ -149,12 +119,12 @@ public class UiTests
 		RectTransform parent = new GameObject("Parent").AddComponent<RectTransform>();
 		parent.sizeDelta = new Vector2(200f, 120f);
 		LayoutAspectRatio square = new GameObject("Square").AddComponent<LayoutAspectRatio>();
-		square.transform.SetParent(parent);
+		square.transform.parent = parent;
 		LayoutElement layout = square.GetComponent<LayoutElement>();
 		Assert.Equal(new[] { 120f, 120f, 120f, 120f }, new[] { layout.minWidth, layout.minHeight, layout.preferredWidth, layout.preferredHeight });
 		RectTransform flat = new GameObject("Flat").AddComponent<RectTransform>();
 		flat.sizeDelta = new Vector2(90f, 0f);
-		square.transform.SetParent(flat);
+		square.transform.parent = flat;
 		Assert.Equal(90f, layout.minHeight);
 	}
 

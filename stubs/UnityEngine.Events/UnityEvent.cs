@@ -13,16 +13,6 @@ namespace UnityEngine.Events
 			_listeners.Add(call);
 		}
 
-		public void RemoveListener(UnityAction call)
-		{
-			_listeners.Remove(call);
-		}
-
-		public void RemoveAllListeners()
-		{
-			_listeners.Clear();
-		}
-
 		public void Invoke()
 		{
 			foreach (UnityAction call in new List<UnityAction>(_listeners))

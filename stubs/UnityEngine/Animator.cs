@@ -1,5 +1,5 @@
-// Stands in for the Unity engine's Animator: it keeps its parameters (a trigger reads as a bool
-// until reset); there is no controller, so no state ever changes. Not the real engine.
+// Stands in for the Unity engine's Animator: it keeps its parameters; there is no controller, so no
+// state ever changes. Not the real engine.
 using System;
 using System.Collections.Generic;
 
@@ -18,12 +18,8 @@ namespace UnityEngine
 
 		public void SetInteger(string name, int value) { _parameters[name] = value; }
 		public int GetInteger(string name) { return Get<int>(name); }
-		public void SetFloat(string name, float value) { _parameters[name] = value; }
-		public float GetFloat(string name) { return Get<float>(name); }
 		public void SetBool(string name, bool value) { _parameters[name] = value; }
-		public bool GetBool(string name) { return Get<bool>(name); }
 		public void SetTrigger(string name) { _parameters[name] = true; }
-		public void ResetTrigger(string name) { _parameters[name] = false; }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum CollisionDetectionMode2D
 	{
-		Discrete,
 		Continuous
 	}
 }

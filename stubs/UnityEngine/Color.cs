@@ -3,21 +3,5 @@ namespace UnityEngine
 {
 	public struct Color
 	{
-		public float r;
-		public float g;
-		public float b;
-		public float a;
-
-		public Color(float r, float g, float b, float a = 1f)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color black { get { return new Color(0f, 0f, 0f); } }
-		public static Color white { get { return new Color(1f, 1f, 1f); } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 	}
 }

@@ -29,11 +29,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			return gameObject.GetComponentInChildren<T>(includeInactive);

@@ -20,16 +20,6 @@ namespace UnityEngine
 
 		internal bool IsDone { get; private set; }
 
-		internal MonoBehaviour Owner
-		{
-			get { return _owner; }
-		}
-
-		internal void Stop()
-		{
-			IsDone = true;
-		}
-
 		/// <summary>
 		/// Runs the routine to its next yield, unless what it waits for is not over yet.
 		/// </summary>

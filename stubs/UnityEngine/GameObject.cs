@@ -14,10 +14,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool _keepOnLoad;
 		[NonSerialized] private bool _building;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, false)
 		{
 		}
@@ -43,11 +39,6 @@ namespace UnityEngine
 		}
 
 		public int layer { get; set; }
-
-		public bool activeSelf
-		{
-			get { return _active; }
-		}
 
 		public bool activeInHierarchy
 		{

@@ -12,18 +12,5 @@ namespace UnityEngine
 			EngineHost.StartCoroutine(coroutine);
 			return coroutine;
 		}
-
-		public void StopCoroutine(Coroutine coroutine)
-		{
-			if (coroutine != null)
-			{
-				coroutine.Stop();
-			}
-		}
-
-		public void StopAllCoroutines()
-		{
-			EngineHost.StopCoroutines(this);
-		}
 	}
 }

@@ -28,15 +28,5 @@ namespace UnityEngine
 		{
 			get { return (float)_random.NextDouble(); }
 		}
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				float angle = Range(0f, 2f * Mathf.PI);
-				float radius = Mathf.Sqrt(value);
-				return new Vector2(Mathf.Cos(angle), Mathf.Sin(angle)) * radius;
-			}
-		}
 	}
 }

@@ -14,11 +14,6 @@ namespace UnityEngine
 			_types = new Type[] { requiredComponent };
 		}
 
-		public RequireComponent(Type requiredComponent, Type requiredComponent2)
-		{
-			_types = new Type[] { requiredComponent, requiredComponent2 };
-		}
-
 		internal Type[] Types()
 		{
 			return _types;

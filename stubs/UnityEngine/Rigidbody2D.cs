@@ -19,7 +19,6 @@ namespace UnityEngine
 
 		public bool isKinematic { get; set; }
 		public Vector2 velocity { get; set; }
-		public float angularVelocity { get; set; }
 		public float mass { get; set; }
 		public float gravityScale { get; set; }
 		public float drag { get; set; }

@@ -3,9 +3,6 @@ namespace UnityEngine
 {
 	public enum RigidbodyConstraints2D
 	{
-		None = 0,
-		FreezePositionX = 1,
-		FreezePositionY = 2,
-		FreezeRotation = 4
+		None = 0
 	}
 }

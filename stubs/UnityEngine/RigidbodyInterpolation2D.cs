@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public enum RigidbodyInterpolation2D
 	{
-		None,
-		Interpolate,
-		Extrapolate
+		Interpolate
 	}
 }

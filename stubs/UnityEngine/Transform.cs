@@ -37,12 +37,6 @@ namespace UnityEngine
 			set { _rotation = value; hasChanged = true; }
 		}
 
-		public Quaternion localRotation
-		{
-			get { return _rotation; }
-			set { rotation = value; }
-		}
-
 		public Vector3 localScale
 		{
 			get { return _localScale; }
@@ -80,11 +74,6 @@ namespace UnityEngine
 		public Transform Find(string name)
 		{
 			return _children.Find((Transform t) => t.name == name);
-		}
-
-		public void SetParent(Transform parent)
-		{
-			SetParent(parent, true);
 		}
 
 		public void SetParent(Transform parent, bool worldPositionStays)

@@ -3,8 +3,6 @@ namespace Vectrosity
 {
 	public enum LineType
 	{
-		Continuous,
-		Discrete,
-		Points
+		Continuous
 	}
 }
