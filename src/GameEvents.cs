@@ -130,6 +130,14 @@ public static class GameEvents
 
 	public static event Action<bool> GamePausedEvent;
 
+	public static void OnGamePaused(bool pause)
+	{
+		if (GamePausedEvent != null)
+		{
+			GamePausedEvent(pause);
+		}
+	}
+
 	public static event Action<GameplayLocation> GameplayLocationLeftEvent;
 
 	public static void OnGameplayLocationLeft(GameplayLocation location)

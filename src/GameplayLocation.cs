@@ -27,11 +27,12 @@ public class GameplayLocation : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Spawns each fish of the params at a random point of the fish area, which the fish then keep
-	/// to.
+	/// Sets the session's weather and spawns each fish of the params at a random point of the fish
+	/// area, which the fish then keep to.
 	/// </summary>
 	public void Setup(GameCameraController camera, GameParams gameParams, LocationConfig lc)
 	{
+		GetWeatherManager().Setup(gameParams);
 		foreach (FishProfile profile in gameParams.Fishes)
 		{
 			FishEntity fish = FishFactory.CreateFish(profile);

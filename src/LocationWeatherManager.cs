@@ -1,8 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// The weather part of a location scene, which the session holds; nothing in it yet.
+/// The weather of the session: the effect its special fish call for (Invalid when none does).
 /// </summary>
 public class LocationWeatherManager : MonoBehaviour
 {
+	public WeatherEffect Effect
+	{
+		get; private set;
+	}
+
+	public void Setup(GameParams gameParams)
+	{
+		Effect = gameParams.GetWeatherEffect();
+	}
 }

@@ -39,7 +39,7 @@ public class SessionTests
 	}
 
 	[Fact]
-	public void QuitStopsTheMissionsRemovesTheFishAndLoadsTheMenu()
+	public void SessionRunsMissionsAndBountiesAndQuitStopsThemRemovesTheFishAndLoadsTheMenu()
 	{
 		TestGame.Reset();
 		GameManager manager = TestGame.StartSession(TestGame.Params("fishPerch"));
@@ -50,11 +50,14 @@ public class SessionTests
 		var missions = Player.Current.Progress.GetMissions(manager.Config.LocationConfig);
 		MissionCatchFish lasting = (MissionCatchFish)missions.Find((Mission m) => m.GetType() == typeof(MissionCatchFish));
 		MissionCatchFish single = (MissionCatchFish)missions.Find((Mission m) => m is MissionCatchFishMaxThrow);
+		MissionCatchFishSpecific bounty = (MissionCatchFishSpecific)Player.Current.Bounties.GetCurrentBounties()[0];
 		try
 		{
+			Message.Send(new MessageCatchedEntity(null, FishFactory.CreateFish(bounty.Fish, bounty.Rating)));
 			Message.Send(new MessageCatchedEntity(null, fish));
-			Assert.Equal(1, lasting.Amount);
-			Assert.Equal(1, single.Amount);
+			Assert.True(bounty.IsCompleted);
+			Assert.Equal(2, lasting.Amount);
+			Assert.Equal(2, single.Amount);
 			manager.Quit();
 			Assert.True(left);
 			Assert.True(fish == null);
@@ -70,6 +73,6 @@ public class SessionTests
 		Assert.False(AutoSingleton<LoadingManager>.Instance.IsLoading);
 		Assert.Equal(0, single.Amount);
 		Message.Send(new MessageCatchedEntity(null, FishFactory.CreateFish(Databases.FishDB.GetFishConfig("fishPerch"))));
-		Assert.Equal(1, lasting.Amount);
+		Assert.Equal(2, lasting.Amount);
 	}
 }
