@@ -21,10 +21,10 @@ public class FisherEntity : Entity
 	/// </summary>
 	private const float LandDistance = 0.5f;
 	/// <summary>
-	/// The reel's pull for each unit of reel speed, shared by the mass on the line: an empty hook
-	/// comes up quickly, a heavy fish slowly.
+	/// The line that the reel takes in each second for each unit of reel speed, shared by the mass
+	/// on the line: an empty hook comes up quickly, a heavy fish slowly.
 	/// </summary>
-	private const float ReelPull = 20f;
+	private const float ReelRate = 10f;
 	/// <summary>
 	/// The share of the line's tension from which the line is strained.
 	/// </summary>
@@ -38,6 +38,10 @@ public class FisherEntity : Entity
 	private bool _aiming;
 	private bool _reeling;
 	private bool _strained;
+	/// <summary>
+	/// How much line is out: what the hook has pulled out, up to the line's length; reeling takes it in.
+	/// </summary>
+	private float _lineOut;
 
 	/// <summary>
 	/// The fisher at the anchor (the boat's), with its rod, reel and hook.
@@ -158,8 +162,8 @@ public class FisherEntity : Entity
 	}
 
 	/// <summary>
-	/// Holds the hook within the line's length; while reeling, pulls it toward the rod tip, lands
-	/// it there, and strains or breaks the line when a hooked fish pulls against the reel.
+	/// Holds the hook within the line that is out; while reeling, takes the line in, lands the hook
+	/// at the rod tip, and strains or breaks the line when a hooked fish pulls against it.
 	/// </summary>
 	private void FixedUpdate()
 	{
@@ -168,35 +172,34 @@ public class FisherEntity : Entity
 			return;
 		}
 		Vector2 fromTip = _hook.Swivel.position - (Vector2)GetRodTipAnchor().position;
-		float lineLength = GetAttribute(FisherAttribute.LineLength);
-		if (fromTip.magnitude > lineLength)
+		float reeled = GetAttribute(FisherAttribute.ReelSpeed) * ReelRate / _hook.GetTotalMass() * Time.deltaTime;
+		_lineOut = Mathf.Min(fromTip.magnitude, _reeling ? _lineOut - reeled : GetAttribute(FisherAttribute.LineLength));
+		if (fromTip.magnitude > _lineOut)
 		{
-			_hook.Swivel.position -= fromTip - fromTip.normalized * lineLength;
+			_hook.Swivel.position -= fromTip - fromTip.normalized * _lineOut;
 			_hook.Swivel.velocity -= fromTip.normalized * Mathf.Max(0f, Vector2.Dot(_hook.Swivel.velocity, fromTip.normalized));
 		}
 		if (!_reeling)
 		{
 			return;
 		}
-		if (fromTip.magnitude < LandDistance)
+		if (_lineOut < LandDistance)
 		{
 			Land();
 			return;
 		}
-		_hook.ApplyForce(-fromTip.normalized * GetAttribute(FisherAttribute.ReelSpeed) * ReelPull / _hook.GetTotalMass());
 		FishEntity fish = _hook.GetHookedEntity() as FishEntity;
 		float strain = fish != null ? Vector2.Dot(fish.GetSteering(), fromTip.normalized) / GetAttribute(FisherAttribute.LineTensionMax) : 0f;
+		bool strained = strain >= StrainWarning;
+		if (strained && !_strained)
+		{
+			Message.Send(new MessageLineStrain(this, _hook));
+		}
+		_strained = strained;
 		if (strain > 1f)
 		{
+			SetReeling(false);
 			Message.Send(new MessageLineBreak(this, _hook));
-		}
-		else if (strain >= StrainWarning != _strained)
-		{
-			_strained = !_strained;
-			if (_strained)
-			{
-				Message.Send(new MessageLineStrain(this, _hook));
-			}
 		}
 	}
 

@@ -101,11 +101,17 @@ public class FishingTests
 		});
 	}
 
+	/// <summary>
+	/// The starting gear lands a carp rated A, which pulls more than the reel but less than the
+	/// line's tension.
+	/// </summary>
 	[Fact]
 	public void ReelingInLandsTheHookedFishOrNothingAndANewHookIsReadyEachTime()
 	{
 		TestGame.Reset();
-		Fish(TestGame.Params("fishPerch", "fishCarp"), () =>
+		GameParams gameParams = TestGame.Params("fishPerch");
+		gameParams.AddFish(Databases.FishDB.GetFishConfig("fishCarp"), Rating.A);
+		Fish(gameParams, () =>
 		{
 			ReelIn(Cast());
 			Assert.Single(_sent.OfType<MessageCatchNothing>());
@@ -125,7 +131,7 @@ public class FishingTests
 	}
 
 	[Fact]
-	public void AFishPullingPastTheLinesTensionBreaksItAndANewHookComes()
+	public void AFishPullingPastTheLinesTensionStrainsThenBreaksItOnceAndANewHookComes()
 	{
 		TestGame.Reset();
 		Player.Current.Gear.Equip(GearFactory.CreateGear("gearBaitWorld1Premium", int.MaxValue, null));
@@ -137,6 +143,8 @@ public class FishingTests
 			HookEntity hook = Cast();
 			Bite(pike, hook);
 			ReelIn(hook);
+			int strain = _sent.FindIndex(m => m is MessageLineStrain);
+			Assert.InRange(strain, 0, _sent.FindIndex(m => m is MessageLineBreak));
 			Assert.Single(_sent.OfType<MessageLineBreak>());
 			Assert.Same(FishStateFlee.Instance, pike.SM.CurrentState);
 			Assert.Single(_sent.OfType<MessageHookReady>());
