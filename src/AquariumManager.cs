@@ -15,8 +15,8 @@ public class AquariumManager : Singleton<AquariumManager>
 		LoadConfigAquarium aquarium = config as LoadConfigAquarium;
 		if (aquarium != null)
 		{
-			// A friend's aquarium goes by the friend's id.
-			GameEvents.OnAquariumLoaded(new AquariumProfile(aquarium.IsFriends ? aquarium.FriendId : PLAYER_AQUARIUM_ID), aquarium.IsFriends);
+			// A friend's aquarium goes by the friend's id; the player's is the saved one.
+			GameEvents.OnAquariumLoaded(aquarium.IsFriends ? new AquariumProfile(aquarium.FriendId) : Player.Current.Aquarium.GetAquarium(), aquarium.IsFriends);
 		}
 		else
 		{

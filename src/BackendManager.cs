@@ -64,6 +64,7 @@ public class BackendManager : AutoSingleton<BackendManager>
 
 	private void OnApplicationPause(bool pause)
 	{
+		GameEvents.OnGamePaused(pause);
 		if (pause)
 		{
 			SystemEvents.OnScheduleNotifications();

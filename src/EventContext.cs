@@ -1,5 +1,6 @@
 /// <summary>
-/// Says why an inventory change happened: a category (income, expense, ...) and the action behind it.
+/// Goes with an inventory change to say why it happened; the category and the action it is made
+/// with are not kept, as nothing reads them.
 /// </summary>
 public class EventContext
 {

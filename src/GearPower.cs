@@ -20,7 +20,10 @@ public abstract class GearPower
         string id = JsonUtil.ExtractString(data, "Id", null, true);
         float scale = JsonUtil.ExtractFloat(data, "Scale", 0.0f, true);
         GearPower gearPower = GearPowerFactory.CreateGearPower(Databases.GearDB.GetGearConfig(gearId), id, scale);
-        gearPower.FromData(data);
+        if (gearPower != null)
+        {
+            gearPower.FromData(data);
+        }
         return gearPower;
     }
 

@@ -36,6 +36,7 @@ public struct GearPowerConfig
     public static GearPowerConfig Invalid = new GearPowerConfig()
     {
         Id = "invalid",
+        Type = GearPowerType.invalid,
         GearTypes = new List<GearType>()
     };
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Loads the menu scene, opening on the given page.
+/// Loads the menu scene, which opens on the main menu; the page asked for is not kept.
 /// </summary>
 public class LoadConfigMenu : LoadConfig
 {

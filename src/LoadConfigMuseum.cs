@@ -1,6 +1,6 @@
 /// <summary>
-/// Loads the museum of a world, whose scene is named after the world. The friend id is empty for
-/// the player's own museum.
+/// Loads the museum of a world, whose scene is named after the world. The friend id (empty for the
+/// player's own museum) is not kept.
 /// </summary>
 public class LoadConfigMuseum : LoadConfig
 {

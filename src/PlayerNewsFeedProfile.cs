@@ -52,28 +52,32 @@ public class PlayerNewsFeedProfile : Profile
 	}
 
 	/// <summary>
-	/// The friend's display name, or null when the sender is not in the friends list: such news is
-	/// dropped, as the game notices drop it.
+	/// The friend's display name, or null when the sender is not in the friends list or the fish is
+	/// not in the fish table: such news is dropped, as the game notices drop it.
 	/// </summary>
-	private string GetFriendName(string valnevexId)
+	private string GetFriendName(string valnevexId, string fishId)
 	{
+		if (!Databases.FishDB.GetFishConfig(fishId).IsValid())
+		{
+			return null;
+		}
 		ValnevexFriend friend = AutoSingleton<SocialManager>.Instance.Friends.GetFriend(valnevexId);
 		return friend != null ? friend.GetDisplayName() : null;
 	}
 
 	private void OnFriendScoreBeaten(DateTime time, FriendScoreContextData context)
 	{
-		string name = GetFriendName(context.ValnevexId);
+		// The leaderboard type is the fish id.
+		string name = GetFriendName(context.ValnevexId, context.LeaderboardType);
 		if (name != null)
 		{
-			// The leaderboard type is the fish id.
 			_news.Insert(0, new FriendScoreNews(time, context.ValnevexId, name, context.LeaderboardType, 1f));
 		}
 	}
 
 	private void OnFriendCatch(DateTime time, FriendCatchContextData context)
 	{
-		string name = GetFriendName(context.ValnevexId);
+		string name = GetFriendName(context.ValnevexId, context.FishId);
 		if (name != null)
 		{
 			_news.Insert(0, new FriendCatchNews(time, context.ValnevexId, name, context.FishId, FishFactory.FishGeneration.GenerateFactorFromRating(context.FishRating)));

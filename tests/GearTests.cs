@@ -136,6 +136,17 @@ public class GearTests
 	}
 
 	[Fact]
+	public void ASavedPowerThatTheTableLacksIsDroppedOnLoad()
+	{
+		TestGame.Reset();
+		Hashtable saved = Saved(GearFactory.CreateGear(Config("gearRod1"), Powers("powerPower", 0.5f), 0));
+		((Hashtable)((ArrayList)saved["Powers"])[0])["Id"] = "powerGone";
+		Gear loaded = Gear.FromJsonData(saved);
+		Assert.Empty((ArrayList)Saved(loaded)["Powers"]);
+		Assert.Equal(GearFactory.CreateGear("gearRod1", 0, null).GetDescription().ToString(), loaded.GetDescription().ToString());
+	}
+
+	[Fact]
 	public void LegacyIdsLoadAsTheirCurrentGearAndBaitDropsItsPowers()
 	{
 		TestGame.Reset();
