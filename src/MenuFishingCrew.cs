@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The fishing crew page: the player's crew name and a line with the title of each current crew
-/// tournament.
+/// The fishing crew page: the player's crew name, a line with the title of each current crew
+/// tournament, which enters it when chosen, and a way back.
 /// </summary>
 public class MenuFishingCrew : Menu
 {
@@ -11,10 +11,7 @@ public class MenuFishingCrew : Menu
 		MenuFishingCrew menu = new GameObject("MenuFishingCrew").AddComponent<MenuFishingCrew>();
 		WidgetLocalizedText.Create(menu.transform, "Title").SetTextId("txt_menuFishingCrewTitle");
 		WidgetLocalizedText.Create(menu.transform, "CrewName").SetText(new LocalizedText("{0}", Player.Current.Tournaments.GetFishingCrewName()));
-		foreach (Tournament t in AutoSingleton<TournamentManager>.Instance.GetCurrentTournaments(TournamentFilter.FishingCrew))
-		{
-			WidgetLocalizedText.Create(menu.transform, t.Config.Id).SetText(t.GetTitle());
-		}
+		MenuCurrentTournaments.AddTournaments(menu, TournamentFilter.FishingCrew);
 		return menu;
 	}
 }

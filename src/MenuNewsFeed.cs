@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The page of the player's news of one feed type, newest first: each item shows its icon, title
-/// and description, is marked read once shown, and runs its Execute when chosen.
+/// and description, is marked read once shown, and runs its Execute when chosen; then a way back.
 /// </summary>
 public class MenuNewsFeed : Menu
 {
@@ -25,6 +25,7 @@ public class MenuNewsFeed : Menu
 			item.AddComponent<Button>().onClick.AddListener(news.Execute);
 			news.Read();
 		}
+		WidgetLocalizedText.CreateButton<Button>(menu.transform, "Back", "txt_menuBack", menu.Close);
 		return menu;
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.UI;
 
 /// <summary>
 /// The details of a fish: its card with rarity, and its rating when it is one the player caught.
@@ -46,13 +45,12 @@ public class PopupFish : Popup
 		return popup;
 	}
 
+	/// <summary>
+	/// The choices are shown over the play area, so a tap on one does not reach the fisher.
+	/// </summary>
 	private void AddChoice(string name, string textKey, UnityAction onChoice)
 	{
-		WidgetLocalizedText label = WidgetLocalizedText.Create(transform, name);
-		label.SetTextId(textKey);
-		Button button = label.gameObject.AddComponent<Button>();
-		button.onClick.AddListener(onChoice);
-		button.onClick.AddListener(Close);
+		WidgetLocalizedText.CreateButton<InputBlockingButton>(transform, name, textKey, onChoice).onClick.AddListener(Close);
 	}
 
 	private void Sell()

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// A message with a title and one button; the button calls back (closing the popup is the
@@ -15,7 +16,7 @@ public class PopupMessage : Popup
 		popup._onSuccess = onSuccess;
 		WidgetLocalizedText.Create(popup.transform, "Title").SetTextId(titleKey);
 		WidgetLocalizedText.Create(popup.transform, "Text").SetText(text);
-		WidgetLocalizedText.Create(popup.transform, "Button").SetTextId(buttonKey);
+		WidgetLocalizedText.CreateButton<Button>(popup.transform, "Button", buttonKey, popup.OnButtonPressed);
 		return popup;
 	}
 

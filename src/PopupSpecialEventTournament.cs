@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Announces a special tournament, with texts named after its id (e.g. txt_popupTournamentXTitle
@@ -16,7 +17,7 @@ public class PopupSpecialEventTournament : Popup
 		string prefix = "txt_popup" + StringUtil.UppercaseFirst(tournamentId);
 		WidgetLocalizedText.Create(popup.transform, "Title").SetTextId(prefix + "Title");
 		WidgetLocalizedText.Create(popup.transform, "Message").SetTextId(prefix + "Message");
-		WidgetLocalizedText.Create(popup.transform, "CheckIn").SetTextId("txt_popupCheckIn");
+		WidgetLocalizedText.CreateButton<Button>(popup.transform, "CheckIn", "txt_popupCheckIn", popup.CheckIn);
 		return popup;
 	}
 

@@ -1,5 +1,7 @@
 using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 /// <summary>
 /// A text label that shows a localized text on its TextMeshProUGUI.
@@ -15,6 +17,18 @@ public class WidgetLocalizedText : MonoBehaviour
 		GameObject go = new GameObject(name);
 		go.transform.SetParent(parent, false);
 		return go.AddComponent<WidgetLocalizedText>();
+	}
+
+	/// <summary>
+	/// A new label named name under parent, with the text of key, that is a button calling onClick.
+	/// </summary>
+	public static T CreateButton<T>(Transform parent, string name, string key, UnityAction onClick) where T : Button
+	{
+		WidgetLocalizedText label = Create(parent, name);
+		label.SetTextId(key);
+		T button = label.gameObject.AddComponent<T>();
+		button.onClick.AddListener(onClick);
+		return button;
 	}
 
 	public void SetTextId(string key)

@@ -106,6 +106,10 @@ public class PlayerTests
 		return Player.FromPublicData(new Hashtable { { "Stats", stats } });
 	}
 
+	/// <summary>
+	/// The crew daily's check-in popup comes first: checking in opens the crew page, then the update
+	/// popup shows, and its button pays the reward.
+	/// </summary>
 	[Fact]
 	public void GameUpdatePopupShownOnceAndItsRewardGivenOnConfirm()
 	{
@@ -113,11 +117,12 @@ public class PlayerTests
 		player.Loot.AddLoot(LootDatabase.LOOT_XP_ID, 10, Income);
 		Boot();
 
-		Assert.Equal(1, AutoSingleton<PopupManager>.Instance.Count);
-		PopupMessage popup = GameObject.Find("PopupMessage").GetComponent<PopupMessage>();
-		Assert.Equal("What's new in 3.0", popup.GetComponentsInChildren<TextMeshProUGUI>()[0].text);
+		Assert.Equal(2, AutoSingleton<PopupManager>.Instance.Count);
+		Click("CheckIn");
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<MenuFishingCrew>());
+		Assert.Equal("What's new in 3.0", GameObject.Find("PopupMessage").GetComponentsInChildren<TextMeshProUGUI>()[0].text);
 		Assert.Equal(0, player.Loot.GetLootAmount(Coin));
-		popup.OnButtonPressed();
+		Click("Button");
 		Assert.Equal(500, player.Loot.GetLootAmount(Coin));
 
 		AutoSingleton<LoadingManager>.Instance.Load(new LoadConfigMenu(LoadConfigMenu.NextMenuPage.world));
@@ -132,8 +137,14 @@ public class PlayerTests
 		Player player = TestGame.Reset();
 		Boot();
 
-		Assert.Equal(0, AutoSingleton<PopupManager>.Instance.Count);
+		Assert.Equal(1, AutoSingleton<PopupManager>.Instance.Count);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<PopupSpecialEventTournament>());
 		Assert.Contains("3.0", player.GameUpdate.GameVersionSeen);
+	}
+
+	private static void Click(string button)
+	{
+		EngineHost.Click(GameObject.Find(button).GetComponent<UnityEngine.UI.Button>());
 	}
 
 	private static void Boot()

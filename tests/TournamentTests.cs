@@ -326,25 +326,41 @@ public class TournamentTests
 		}
 	}
 
+	/// <summary>
+	/// From the main menu's crew page: the crew tournament's line asks for a crew name first, then
+	/// enters it; "Back" brings the main menu back.
+	/// </summary>
 	[Fact]
-	public void EnteringACrewTournamentWithoutACrewAsksForANameAndConfirmingItLetsItEnter()
+	public void EnteringACrewTournamentFromItsPageAsksForACrewNameFirstAndBackReturnsToTheMenu()
 	{
 		TestGame.Reset();
-		TournamentManager manager = Manager();
+		Manager();
 		Player.Current.Loot.AddLoot("lootCoin", 100, new EventContextIncome(EventContextAction.redeem));
-		Tournament crew = Current("tournamentCrewDaily");
-		manager.EnterRankedTournament(crew, null, null);
+		TestGame.RegisterScenes();
+		SceneManager.LoadScene("Menu");
+		EngineHost.Frame();
+		Click("FishingCrew");
+		Click("tournamentCrewDaily");
 		PopupFishingCrew popup = UnityEngine.Object.FindObjectOfType<PopupFishingCrew>();
 		UnityEngine.UI.Button[] buttons = popup.GetComponentsInChildren<UnityEngine.UI.Button>();
 		EngineHost.Click(buttons[0]);
-		string offered = GameObject.Find("CrewName").GetComponent<TMPro.TextMeshProUGUI>().text;
+		string offered = Array.Find(popup.GetComponentsInChildren<TMPro.TextMeshProUGUI>(), (t) => t.name == "CrewName").text;
 		EngineHost.Click(buttons[1]);
 
 		Assert.True(popup == null);
 		Assert.Contains(offered, Resources.Load<TextAsset>("FishingCrewNames").text);
 		Assert.Equal(offered, Player.Current.Tournaments.GetFishingCrewName());
-		manager.EnterRankedTournament(crew, null, null);
-		Assert.True(crew.IsEntered);
+		Assert.Equal(100, Loot("lootCoin"));
+		Click("tournamentCrewDaily");
+		Assert.True(Current("tournamentCrewDaily").IsEntered);
 		Assert.Equal(0, Loot("lootCoin"));
+		Click("Back");
+		Assert.Null(UnityEngine.Object.FindObjectOfType<MenuFishingCrew>());
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<MenuMain>());
+	}
+
+	private static void Click(string button)
+	{
+		EngineHost.Click(GameObject.Find(button).GetComponent<UnityEngine.UI.Button>());
 	}
 }
