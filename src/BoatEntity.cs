@@ -13,11 +13,11 @@ public class BoatEntity : Entity
 	}
 
 	/// <summary>
-	/// Null when the gear has no prefab.
+	/// Null when no boat gear is given or the gear has no prefab.
 	/// </summary>
 	public static BoatEntity Create(Gear boatGear, GameplayLocation location)
 	{
-		GameObject obj = boatGear.Instantiate();
+		GameObject obj = boatGear != null ? boatGear.Instantiate() : null;
 		if (obj == null)
 		{
 			return null;

@@ -116,25 +116,23 @@ public class GameManager : Singleton<GameManager> {
 		
 		// Player's boat
 		_boat = BoatEntity.Create(Player.Current.Gear.GetEquippedByType(GearType.boat), _location);
-		// A null boat is only logged, and the next statement reads _boat.FisherAnchor, so the
-		// fisher creation relies on a boat existing.
+		// The fisher stands on the boat, so without one the game does not start.
 		if (_boat == null) {
 			Debug.LogWarning("Could not buy a boat");
+			return;
 		}
 		
 		// Player fisher
 		_fisher = FisherEntity.Create(_camera, _boat.FisherAnchor);
-					
-		// PictureCamera
-		PictureCamera.GetComponent<Camera>().backgroundColor = Camera.GetComponent<Camera>().backgroundColor;
-		// This reads _fisher.transform before the null check below, so the check guards only the
-		// camera target and the setup message.
-		PictureCamera.AdjustToFisherPosition(_fisher.transform.position);
 		
 		if (_fisher == null) {
 			Debug.LogWarning("Could not load fisher");
 			return;
 		}
+					
+		// PictureCamera
+		PictureCamera.GetComponent<Camera>().backgroundColor = Camera.GetComponent<Camera>().backgroundColor;
+		PictureCamera.AdjustToFisherPosition(_fisher.transform.position);
 		
 		// MessageGameSetup goes out only after the camera targets the fisher, and it is skipped
 		// entirely when no fisher was created.

@@ -76,7 +76,7 @@ public class GearFactory
     {
         if (gearConfig.IsValid())
         {
-            // Consumables share one uid per gear id so they stack; other gear gets a tick-based
+            // Consumables share one uid per gear id so they stack; other gear gets a unique
             // suffix to make each item distinct.
             if (gearConfig.IsConsumable())
             {
@@ -84,7 +84,7 @@ public class GearFactory
             }
             else if (string.IsNullOrEmpty(uid))
             {
-                uid = gearConfig.Id + DateTime.Now.Ticks;
+                uid = gearConfig.Id + Guid.NewGuid().ToString("N");
             }
             
             List<GearPower> fixGearPower = new List<GearPower>();

@@ -60,6 +60,12 @@ public class LootSpawner : MonoBehaviour
 			{
 				Debug.LogWarning("Unable to spawn loot : " + _lootId);
 			}
+
+			// With no item made, none is left to remove the canvas.
+			if(numItems == 0 || !lc.IsValid())
+			{
+				Destroy(loot_canvas.gameObject);
+			}
 		}
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -36,6 +37,30 @@ public class SessionTests
 		Assert.Same(fisher.GetRodTipAnchor(), hook.transform.parent);
 		Assert.Same(Player.Current.Gear.GetEquippedByType(GearType.bait), hook.Bait);
 		Assert.Equal(new Vector2(3f, 1f), (Vector2)manager.Camera.transform.position);
+	}
+
+	[Fact]
+	public void WithNoBoatEquippedNoFisherIsMadeAndTheGameDoesNotStart()
+	{
+		TestGame.Reset();
+		Hashtable gear = Player.Current.Gear.ToJsonData().toJson().hashtableFromJson();
+		((Hashtable)gear["Equipped"]).Remove(GearType.boat.ToString());
+		Preference.Data()["Player"] = new Hashtable { { "Gear", gear } };
+		SystemEvents.OnPreferenceOverridden();
+		bool started = false;
+		Action<Message> onMessage = (Message m) => started |= m is MessageGameSetup;
+		GameEvents.MessageEvent += onMessage;
+		try
+		{
+			TestGame.StartSession(TestGame.Params("fishCarp"));
+		}
+		finally
+		{
+			GameEvents.MessageEvent -= onMessage;
+		}
+
+		Assert.Null(Object.FindObjectOfType<FisherEntity>());
+		Assert.False(started);
 	}
 
 	[Fact]
