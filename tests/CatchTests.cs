@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -75,11 +74,11 @@ public class CatchTests
 		{
 			fish = LandPerches(Rating.D, Rating.C, Rating.B, Rating.A);
 			GameEvents.InventoryChangedEvent += loot;
-			Choose("Sell");
-			Choose("Aquarium");
+			TestGame.Click("Sell");
+			TestGame.Click("Aquarium");
 			doubler.ToggleIt();
-			Choose("Museum");
-			Choose("Sell");
+			TestGame.Click("Museum");
+			TestGame.Click("Sell");
 		}
 		finally
 		{
@@ -107,10 +106,5 @@ public class CatchTests
 		Assert.Equal(fish[2].ScaleFactor, Player.Current.Museums.GetMuseum("world1").Fish[0].ScaleFactor, 4);
 		Assert.Single(Player.Current.Aquarium.GetAquarium().Fish);
 		Assert.Single(Player.Current.Museums.GetMuseum("world1").Fish);
-	}
-
-	private static void Choose(string name)
-	{
-		EngineHost.Click(GameObject.Find(name).GetComponent<Button>());
 	}
 }

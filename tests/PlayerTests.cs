@@ -118,11 +118,11 @@ public class PlayerTests
 		Boot();
 
 		Assert.Equal(2, AutoSingleton<PopupManager>.Instance.Count);
-		Click("CheckIn");
+		TestGame.Click("CheckIn");
 		Assert.NotNull(UnityEngine.Object.FindObjectOfType<MenuFishingCrew>());
 		Assert.Equal("What's new in 3.0", GameObject.Find("PopupMessage").GetComponentsInChildren<TextMeshProUGUI>()[0].text);
 		Assert.Equal(0, player.Loot.GetLootAmount(Coin));
-		Click("Button");
+		TestGame.Click("Button");
 		Assert.Equal(500, player.Loot.GetLootAmount(Coin));
 
 		AutoSingleton<LoadingManager>.Instance.Load(new LoadConfigMenu(LoadConfigMenu.NextMenuPage.world));
@@ -140,11 +140,6 @@ public class PlayerTests
 		Assert.Equal(1, AutoSingleton<PopupManager>.Instance.Count);
 		Assert.NotNull(UnityEngine.Object.FindObjectOfType<PopupSpecialEventTournament>());
 		Assert.Contains("3.0", player.GameUpdate.GameVersionSeen);
-	}
-
-	private static void Click(string button)
-	{
-		EngineHost.Click(GameObject.Find(button).GetComponent<UnityEngine.UI.Button>());
 	}
 
 	private static void Boot()

@@ -57,6 +57,14 @@ public static class TestGame
 		return manager;
 	}
 
+	/// <summary>
+	/// Clicks the button on the object of that name.
+	/// </summary>
+	public static void Click(string name)
+	{
+		EngineHost.Click(GameObject.Find(name).GetComponent<UnityEngine.UI.Button>());
+	}
+
 	public static GameParams Params(params string[] fishIds)
 	{
 		GameParams gameParams = new GameParams(Databases.LocationDB.GetLocationConfig("world1_1"));

@@ -339,8 +339,8 @@ public class TournamentTests
 		TestGame.RegisterScenes();
 		SceneManager.LoadScene("Menu");
 		EngineHost.Frame();
-		Click("FishingCrew");
-		Click("tournamentCrewDaily");
+		TestGame.Click("FishingCrew");
+		TestGame.Click("tournamentCrewDaily");
 		PopupFishingCrew popup = UnityEngine.Object.FindObjectOfType<PopupFishingCrew>();
 		UnityEngine.UI.Button[] buttons = popup.GetComponentsInChildren<UnityEngine.UI.Button>();
 		EngineHost.Click(buttons[0]);
@@ -351,16 +351,11 @@ public class TournamentTests
 		Assert.Contains(offered, Resources.Load<TextAsset>("FishingCrewNames").text);
 		Assert.Equal(offered, Player.Current.Tournaments.GetFishingCrewName());
 		Assert.Equal(100, Loot("lootCoin"));
-		Click("tournamentCrewDaily");
+		TestGame.Click("tournamentCrewDaily");
 		Assert.True(Current("tournamentCrewDaily").IsEntered);
 		Assert.Equal(0, Loot("lootCoin"));
-		Click("Back");
+		TestGame.Click("Back");
 		Assert.Null(UnityEngine.Object.FindObjectOfType<MenuFishingCrew>());
 		Assert.NotNull(UnityEngine.Object.FindObjectOfType<MenuMain>());
-	}
-
-	private static void Click(string button)
-	{
-		EngineHost.Click(GameObject.Find(button).GetComponent<UnityEngine.UI.Button>());
 	}
 }
