@@ -137,13 +137,13 @@ public class FishStateGlobal : State<FishEntity>
 			}
 			else if (message.From is FishEntity)
 			{
-				FishEntity eaten = message.From as FishEntity;
+				FishEntity otherFish = message.From as FishEntity;
 				// Bumping into a hooked fish scares this one; collisions with other fish are
 				// ignored.
-				if (eaten.IsHooked())
+				if (otherFish.IsHooked())
 				{
 					fish.Think("oh gross");
-					fish.SetTarget(eaten);
+					fish.SetTarget(otherFish);
 					fish.Steering.SetFleeUrgency(Urgency.Mid);
 
 					fish.SM.ChangeState(FishStateFlee.Instance);

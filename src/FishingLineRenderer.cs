@@ -115,10 +115,10 @@ public class FishingLineRenderer : MonoBehaviour
             // The summed joint lengths are 0.8 of the straight distance, which keeps the chain
             // taut between the ends. For example, a gap of 7 gives 7 joints of 0.8 each.
             float tightDist = (_hookBody.position - _rodBody.position).magnitude * Tightness;
-            float listDist = tightDist / _joints.Count;
+            float jointDistance = tightDist / _joints.Count;
 
             for (int i = 0; i < _joints.Count; i++) {
-                _joints[i].distance = listDist;
+                _joints[i].distance = jointDistance;
             }
         }
     }
@@ -129,12 +129,12 @@ public class FishingLineRenderer : MonoBehaviour
         // so the nine vertices are filled exactly.
         _lineVertices[vIndex++] = _rodFollow.position;
         _lineVertices[vIndex++] = _rodBody.position;
-        bool first = false;
+        bool skippedFirst = false;
         foreach (var body in _midBodies) {
-            if (first) {
+            if (skippedFirst) {
                 _lineVertices[vIndex++] = body.position;
             }
-            first = true;
+            skippedFirst = true;
         }
         _lineVertices[vIndex++] = _hookBody.position;
         _lineVertices[vIndex++] = _hookFollow.position;

@@ -100,7 +100,7 @@ public class GearPowerDatabase : IDatabase
     }
     #endregion
 
-    public IEnumerable<GearPowerConfig> GetGearConfigs()
+    public IEnumerable<GearPowerConfig> GetGearPowerConfigs()
     {
         return _gearPowerDatabase.Values;
     }
@@ -111,7 +111,7 @@ public class GearPowerDatabase : IDatabase
     public List<GearPowerConfig> GetGearPowerConfigs(GearType gearType)
     {
         List<GearPowerConfig> gearPowers = new List<GearPowerConfig>();
-        foreach (GearPowerConfig config in GetGearConfigs())
+        foreach (GearPowerConfig config in GetGearPowerConfigs())
         {
             if(config.Enabled && config.GearTypes.Contains(gearType))
             {

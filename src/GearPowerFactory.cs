@@ -28,11 +28,11 @@ public class GearPowerFactory
         List<GearPowerConfig> possiblePowers = Databases.GearPowerDB.GetGearPowerConfigs(gearConfig.Type);
         // Asking for more powers than there are candidates is capped at the candidate count.
         int nbPowers = Mathf.Min(nbRandomPower, possiblePowers.Count);
-        List<GearPowerConfig> gearPowers = ListExtension.PickRandom<GearPowerConfig>(possiblePowers, nbPowers);
+        List<GearPowerConfig> powerConfigs = ListExtension.PickRandom<GearPowerConfig>(possiblePowers, nbPowers);
         List<GearPower> result = new List<GearPower>();
-        foreach (var gearPower in gearPowers)
+        foreach (var powerConfig in powerConfigs)
         {
-            GearPower power = CreateGearPower(gearConfig, gearPower);
+            GearPower power = CreateGearPower(gearConfig, powerConfig);
             if (power != null)
             {
                 result.Add(power);

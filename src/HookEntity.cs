@@ -164,9 +164,9 @@ public class HookEntity : GameEntity, IFishFood
                     var fish = _hookedEntity as FishEntity;
                     // On a line break the hook sprites are moved under the fish pivot before this
                     // object is destroyed, so the fish keeps showing the hook.
-                    var fishRenderers = GetComponentsInChildren<SpriteRenderer>();
-                    foreach (var fishRenderer in fishRenderers) {
-                        fishRenderer.transform.parent = fish._pivot;
+                    var hookRenderers = GetComponentsInChildren<SpriteRenderer>();
+                    foreach (var hookRenderer in hookRenderers) {
+                        hookRenderer.transform.parent = fish._pivot;
                     }
                 }
             }
@@ -180,11 +180,11 @@ public class HookEntity : GameEntity, IFishFood
     /// Unlocking comes before SetupPhysics, because SetupPhysics ends with UpdateBodyPhysics, which
     /// would zero the velocities while still locked.
     /// </summary>
-    void Cast(Vector2 dir) {
+    void Cast(Vector2 velocity) {
         _locked = false;
         SetupPhysics();
-        _swivel.velocity = dir;
-        _body.velocity = dir;
+        _swivel.velocity = velocity;
+        _body.velocity = velocity;
         ResetAirDashCount();
     }
 

@@ -5,7 +5,7 @@ public interface ISocialLeaderboard
 {
 	SocialPlatformType GetPlatformType();
 
-	void PostScore(string leaderboarId, int score);
+	void PostScore(string leaderboardId, int score);
 
-	void GetScores(string leaderboarId);
+	void GetScores(string leaderboardId);
 }

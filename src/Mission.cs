@@ -159,15 +159,15 @@ public abstract class Mission : IComparable
 
   /// <summary>
   /// Squaring the difficulty weights rewards toward the low end. Example: a difficulty of 0.5 gives
-  /// loot 0.25; with LootMin 10 and LootMax 50, that is 20.
+  /// a weight of 0.25; with LootMin 10 and LootMax 50, that is 20.
   /// </summary>
   public virtual IReward GetReward()
   {
     float difficulty = GetDifficulty();
 
-    float loot = Mathf.Pow(difficulty, 2);
-    float value01 = Mathf.Lerp(Config.LootMin, Config.LootMax, loot);
-    int amount = Mathf.FloorToInt(value01);
+    float weight01 = Mathf.Pow(difficulty, 2);
+    float loot = Mathf.Lerp(Config.LootMin, Config.LootMax, weight01);
+    int amount = Mathf.FloorToInt(loot);
 
     return new LootReward(new Inventory(Config.LootId, amount), string.Empty, _eventContextIncome);
   }
@@ -204,10 +204,10 @@ public abstract class Mission : IComparable
   {
     Mission other = obj as Mission;
 
-    bool previousClaimable = IsCompleted && !IsClaimed;
-    bool nextClaimable = other.IsCompleted && !other.IsClaimed;
+    bool thisClaimable = IsCompleted && !IsClaimed;
+    bool otherClaimable = other.IsCompleted && !other.IsClaimed;
 
-    int comparison = nextClaimable.CompareTo(previousClaimable);
+    int comparison = otherClaimable.CompareTo(thisClaimable);
     if (comparison == 0)
     {
       comparison = IsClaimed.CompareTo(other.IsClaimed);

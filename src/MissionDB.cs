@@ -90,71 +90,71 @@ public class MissionDatabase : IDatabase
   public void ParseConfig(string config)
   {
     _missionDatabase = new Dictionary<string, MissionConfig>();
-    CSVData _csv = new CSVData(config, '\t');
+    CSVData csv = new CSVData(config, '\t');
     // Create Missions based on locations
     Dictionary<string, int> locationIndexes = new Dictionary<string, int>();
-    for (int i = 0; i < _csv.Count; i++)
+    for (int i = 0; i < csv.Count; i++)
     {
-      bool enabled = _csv.GetBool(i, "Enabled");
+      bool enabled = csv.GetBool(i, "Enabled");
       if (enabled)
       {
-        string missionId = _csv.GetString(i, "Id");
+        string missionId = csv.GetString(i, "Id");
         if (missionId != string.Empty)
         {
-          MissionConfig miconfig = new MissionConfig
+          MissionConfig missionConfig = new MissionConfig
           {
             Id = missionId,
-            Type = EnumUtil.Parse(_csv.GetString(i, "Type"), MissionType.invalid, true),
-            SingleSession = _csv.GetBool(i, "SingleSession"),
-            RewardId = _csv.GetString(i, "RewardId"),
-            LootId = _csv.GetString(i, "LootId"),
-            LootMin = _csv.GetInt(i, "LootMin"),
-            LootMax = _csv.GetInt(i, "LootMax")
+            Type = EnumUtil.Parse(csv.GetString(i, "Type"), MissionType.invalid, true),
+            SingleSession = csv.GetBool(i, "SingleSession"),
+            RewardId = csv.GetString(i, "RewardId"),
+            LootId = csv.GetString(i, "LootId"),
+            LootMin = csv.GetInt(i, "LootMin"),
+            LootMax = csv.GetInt(i, "LootMax")
           };
 
           Hashtable data = new Hashtable();
 
           // -1 marks an absent column, so a real value of -1 cannot be stored.
-          int amount = _csv.TryGetInt(i, "Amount", -1);
+          int amount = csv.TryGetInt(i, "Amount", -1);
           if (amount != -1) { data["Amount"] = amount; }
 
-          int rarity = _csv.TryGetInt(i, "Rarity", -1);
+          int rarity = csv.TryGetInt(i, "Rarity", -1);
           if (rarity != -1) { data["Rarity"] = rarity; }
 
-          string rating = _csv.GetString(i, "Rating");
+          string rating = csv.GetString(i, "Rating");
           if (!string.IsNullOrEmpty(rating))
           {
             data["Rating"] = rating;
           }
-          miconfig.Data = data;
+          missionConfig.Data = data;
 
-          string location = _csv.GetString(i, "LocationId");
+          string location = csv.GetString(i, "LocationId");
           if (!string.IsNullOrEmpty(location))
           {
             // The location column holds the id without its "world" prefix.
-            miconfig.Location = Databases.LocationDB.GetLocationConfig("world" + location);
-            if (miconfig.Location.IsValid())
+            missionConfig.Location = Databases.LocationDB.GetLocationConfig("world" + location);
+            if (missionConfig.Location.IsValid())
             {
-              if (locationIndexes.ContainsKey(miconfig.Location.Id))
+              if (locationIndexes.ContainsKey(missionConfig.Location.Id))
               {
                 // Index numbers missions within each location in row order, starting at 0. It is
                 // used for sorting. Missions without a valid location keep index 0.
-                locationIndexes[miconfig.Location.Id]++;
+                locationIndexes[missionConfig.Location.Id]++;
               }
               else
               {
-                locationIndexes.Add(miconfig.Location.Id, 0);
+                locationIndexes.Add(missionConfig.Location.Id, 0);
               }
 
-              miconfig.Index = locationIndexes[miconfig.Location.Id];
+              missionConfig.Index = locationIndexes[missionConfig.Location.Id];
             }
           }
           else
           {
-            miconfig.Location = LocationConfig.Invalid;
+            missionConfig.Location = LocationConfig.Invalid;
           }
 
-          _missionDatabase[missionId] = miconfig;
+          _missionDatabase[missionId] = missionConfig;
         }
       }
     }

@@ -26,11 +26,11 @@ public class PlayerAchievementsProfile : Profile
 				Hashtable achHashtable = obj as Hashtable;
 				if (achHashtable != null)
 				{
-					Achievement a = AchievementFactory.Create(achHashtable);
-					if (a != null)
+					Achievement achievement = AchievementFactory.Create(achHashtable);
+					if (achievement != null)
 					{
 						// Add throws if the save has a duplicate AchievementId.
-						this._achievements.Add(a.Config.AchievementId, a);
+						this._achievements.Add(achievement.Config.AchievementId, achievement);
 					}
 					else
 					{
@@ -39,17 +39,17 @@ public class PlayerAchievementsProfile : Profile
 				}
 			}
 		}
-		using (IEnumerator<AchievementConfig> enumerator2 = Databases.AchievementsDB.GetConfigs().GetEnumerator())
+		using (IEnumerator<AchievementConfig> enumerator = Databases.AchievementsDB.GetConfigs().GetEnumerator())
 		{
-			while (enumerator2.MoveNext())
+			while (enumerator.MoveNext())
 			{
-				AchievementConfig config = enumerator2.Current;
+				AchievementConfig config = enumerator.Current;
 				if (!this._achievements.ContainsKey(config.AchievementId))
 				{
-					Achievement a2 = AchievementFactory.Create(config);
-					if (a2 != null)
+					Achievement achievement = AchievementFactory.Create(config);
+					if (achievement != null)
 					{
-						this._achievements.Add(a2.Config.AchievementId, a2);
+						this._achievements.Add(achievement.Config.AchievementId, achievement);
 					}
 				}
 			}
@@ -129,15 +129,15 @@ public class PlayerAchievementsProfile : Profile
 		{
 			while (enumerator.MoveNext())
 			{
-				KeyValuePair<string, Achievement> achievement = enumerator.Current;
-				Achievement availableInGroup = this._availableAchievements.Find((Achievement a) => a.IsGrouped && a.Config.GroupId == achievement.Value.Config.GroupId && !string.IsNullOrEmpty(a.Config.GroupId));
+				KeyValuePair<string, Achievement> entry = enumerator.Current;
+				Achievement availableInGroup = this._availableAchievements.Find((Achievement a) => a.IsGrouped && a.Config.GroupId == entry.Value.Config.GroupId && !string.IsNullOrEmpty(a.Config.GroupId));
 				if (availableInGroup == null || availableInGroup.IsClaimed)
 				{
 					if (availableInGroup != null)
 					{
 						this._availableAchievements.Remove(availableInGroup);
 					}
-					this._availableAchievements.Add(achievement.Value);
+					this._availableAchievements.Add(entry.Value);
 				}
 			}
 		}

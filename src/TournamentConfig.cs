@@ -45,11 +45,11 @@ public struct TournamentConfig
 	
 	public LocalizedText GetDescription()
 	{
-		string props = GetDescriptionStringId();
+		string descriptionId = GetDescriptionStringId();
 
 		// Falls back to the mode's description only when the tournament-specific key is missing
 		// and a mode can be built.
-		if (!LocalizationManager.HasKey(props))
+		if (!LocalizationManager.HasKey(descriptionId))
 		{
 			Mode mode = GetMode();
 			if (mode != null)
@@ -58,7 +58,7 @@ public struct TournamentConfig
 			}
 		}
 		
-		return new LocalizedText(props);
+		return new LocalizedText(descriptionId);
 	}
 
 	public GameObject GetIcon()

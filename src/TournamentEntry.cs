@@ -65,19 +65,19 @@ public class TournamentEntry
 	/// </summary>
 	private string GetLeaderboardId(Tournament t, string suffix)
 	{
-		string leadeboardId = _tournamentConfig.Id + "-";
+		string leaderboardId = _tournamentConfig.Id + "-";
 
-		leadeboardId += "-";
+		leaderboardId += "-";
 
 		// Ensure different instanced events are separated
-		leadeboardId += t.ScheduledEvent.ToString();
+		leaderboardId += t.ScheduledEvent.ToString();
 		
 		if(!string.IsNullOrEmpty(suffix))
 		{
-			leadeboardId = leadeboardId + "_" + suffix;
+			leaderboardId = leaderboardId + "_" + suffix;
 		}
 		
-		return leadeboardId;
+		return leaderboardId;
 	}
 
 	/// <summary>

@@ -315,8 +315,8 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 		Timer timer = t.ScheduledEvent.GetTimer();
 		if (timer != null)
 		{
-			AutoSingleton<TimerManager>.Instance.RegisterTimer(timer, (time) => {
-				OnTournamentExpiration(t, time);
+			AutoSingleton<TimerManager>.Instance.RegisterTimer(timer, (expiredTimer) => {
+				OnTournamentExpiration(t, expiredTimer);
 			});
 			_timers.Add(timer);
 		}
@@ -626,8 +626,7 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 
 	private void ScheduleTournamentEndedNotifications(List<Tournament> tournaments, LocationNotificationTarget notifTarget, string textIdPrefix)
 	{
-		// Tournaments ending in the same rounded minute share one notification; despite its name
-		// the key is in minutes.
+		// Tournaments ending in the same rounded minute share one notification.
 		Dictionary<double, List<Tournament>> grouped = new Dictionary<double, List<Tournament>>();
 		DateTime now = DateTime.UtcNow;
 		foreach (Tournament t in tournaments)
@@ -637,13 +636,13 @@ public class TournamentManager : AutoSingleton<TournamentManager>
 			{
 				if (t.ScheduledEvent.GetSecondsLeft() > 0f)
 				{
-					double durationInSeconds = System.Math.Round((t.ScheduledEvent.EndDate - now).TotalMinutes);
-					if (!grouped.ContainsKey(durationInSeconds))
+					double minutesLeft = System.Math.Round((t.ScheduledEvent.EndDate - now).TotalMinutes);
+					if (!grouped.ContainsKey(minutesLeft))
 					{
-						grouped[durationInSeconds] = new List<Tournament>();
+						grouped[minutesLeft] = new List<Tournament>();
 					}
 
-					grouped[durationInSeconds].Add(t);
+					grouped[minutesLeft].Add(t);
 				}
 				else
 				{

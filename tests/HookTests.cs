@@ -104,15 +104,15 @@ public class HookTests
 	{
 		StartAndCast(new Vector2(0f, -5f), "fishPerch");
 		Bite();
-		Animator fisher = _fisher.GetComponent<Animator>();
-		Assert.Equal((int)FisherAnimationState.struggle, fisher.GetInteger("State"));
+		Animator animator = _fisher.GetComponent<Animator>();
+		Assert.Equal((int)FisherAnimationState.struggle, animator.GetInteger("State"));
 		int frames = 0;
 		while (_fish.SM.CurrentState == FishStateHookedFighting.Instance && frames++ < 200)
 		{
 			EngineHost.Frame();
 		}
 		Assert.Same(FishStateHookedResting.Instance, _fish.SM.CurrentState);
-		Assert.Equal((int)FisherAnimationState.normal, fisher.GetInteger("State"));
+		Assert.Equal((int)FisherAnimationState.normal, animator.GetInteger("State"));
 		while (_fish.SM.CurrentState == FishStateHookedResting.Instance && frames++ < 300)
 		{
 			EngineHost.Frame();
