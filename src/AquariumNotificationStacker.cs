@@ -14,17 +14,16 @@ public class AquariumNotificationStacker : NotificationStacker
 	protected override GameNotification CreateStackedNotification(int stackCount)
 	{
 		// The icon is created once, here, and every call of CreateIcon returns that same object.
-		UnityEngine.GameObject icon = ImageHelper.CreateImage("iconAquarium", ImageHelper.FailMode.useDefault);
+		GameObject icon = ImageHelper.CreateImage("iconAquarium", ImageHelper.FailMode.useDefault);
 		LocalizedText message = new LocalizedText("txt_aquariumMultipleFishGrown", new object[]
 		{
 			stackCount
 		});
-		GameNotification gn = new GameNotification
+		return new GameNotification
 		{
 			Message = message,
-			CreateIcon = (() => icon.gameObject),
+			CreateIcon = (() => icon),
 			Target = LocationNotificationTarget.aquarium
 		};
-		return gn;
 	}
 }

@@ -185,9 +185,7 @@ public class FishFactory
 			float a = Mathf.InverseLerp(0, 5, (int) r);
 			float b = Mathf.InverseLerp(-1, 4, (int) r);
 
-			float rawNoise = Random.value;
-
-			return 1 + Mathf.Lerp(a, b, rawNoise);
+			return 1 + Mathf.Lerp(a, b, Random.value);
 		}
 
 		public static Rating ComputeRatingFromFactor(float scale)

@@ -112,9 +112,7 @@ public class FishProfile : System.IComparable
 		FishProfile other = obj as FishProfile;
 		if (GetRating() == other.GetRating())
 		{
-			float s = ScaleFactor;
-			float o = other.ScaleFactor;
-			return s.CompareTo(o);
+			return ScaleFactor.CompareTo(other.ScaleFactor);
 		}
 		else
 		{

@@ -146,7 +146,6 @@ public class GameNotificationManager : AutoSingleton<GameNotificationManager>
 
 	private void OnMuseumFull(MuseumProfile museum)
 	{
-		LocationNotificationTarget museumTarget = LocationNotificationTarget.museums;
 		GameNotification gn = new GameNotification()
 		{
 			Title = new LocalizedText("txt_museumNotificationTitle"),
@@ -155,7 +154,7 @@ public class GameNotificationManager : AutoSingleton<GameNotificationManager>
 				museum.GetTitle()
 			}),
 			CreateIcon = (() => ImageHelper.CreateImage("iconMuseum", ImageHelper.FailMode.useDefault)),
-			Target = museumTarget
+			Target = LocationNotificationTarget.museums
 		};
 		this._museumStacker.StackNotification(gn);
 	}

@@ -59,7 +59,7 @@ public class GearPowerFisherAttribute : GearPower
         if ((context.Type == GearPowerContextType.attribute) && (context.Attribute == Attribute) && (context.Gear != null) && CanApply(context))
         {
             // The bonus is multiplicative, e.g. an input of 10 with a bonus of 0.2 gives 12.
-            return input = input * (1 + GetBonus(context.Gear));
+            return input * (1 + GetBonus(context.Gear));
         }
         return input;
     }

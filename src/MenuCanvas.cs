@@ -27,7 +27,7 @@ public class MenuCanvas : MonoBehaviour
 	{
 		// Spawn the canvas
 		GameObject prefab = Resources.Load(typeof(MenuCanvas).ToString()) as GameObject;
-		GameObject canvas_go = Instantiate(prefab) as GameObject;
+		GameObject canvas_go = Instantiate(prefab);
 		return canvas_go.GetComponent<MenuCanvas>().Setup(sortingOrder);
 	}
 

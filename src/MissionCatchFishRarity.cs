@@ -38,7 +38,7 @@ public class MissionCatchFishRarity : MissionCatchFish
   protected override float GetDifficulty()
   {
     // Rarity values 1 to 5 map to 0 to 1; values outside that range clamp.
-    return Mathf.InverseLerp(1, 5, (int)Rarity);
+    return Mathf.InverseLerp((int)Rarity.Common, (int)Rarity.Legendary, (int)Rarity);
   }
 
   public override GameParams GetGameParams()

@@ -10,7 +10,7 @@ public class MissionCatchFishRarityFactory : MissionCatchFishFactory
 		System.Random random = new System.Random(seed);
 		float difficulty = GenerateRandomDifficulty(random);
 
-		Rarity rarity = (Rarity)JsonUtil.ExtractInt(config.Data, "Rarity", -1, false);
+		Rarity rarity = (Rarity)JsonUtil.ExtractInt(config.Data, "Rarity", (int)Rarity.None, false);
 		if (rarity == Rarity.None)
 		{
 			rarity = (Rarity)Mathf.Lerp(1f, 6f, GenerateRandomDifficulty(random));

@@ -39,7 +39,7 @@ public class MissionCatchFishRating : MissionCatchFish
   protected override float GetDifficulty()
   {
     // Rating values 0 to 4 map to 0 to 1, so a rating of 2 gives 0.5.
-    return Mathf.InverseLerp(0, 4, (int)Rating);
+    return Mathf.InverseLerp((int)Rating.D, (int)Rating.S, (int)Rating);
   }
 
   public override GameParams GetGameParams()

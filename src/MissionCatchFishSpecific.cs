@@ -28,8 +28,8 @@ public class MissionCatchFishSpecific : MissionCatchFish
       Fish = fish;
     }
 
-    Rating rating = EnumUtil.Parse(JsonUtil.ExtractString(data, "FishRating", string.Empty, true), global::Rating.None, true);
-    if (rating != global::Rating.None)
+    Rating rating = EnumUtil.Parse(JsonUtil.ExtractString(data, "FishRating", string.Empty, true), Rating.None, true);
+    if (rating != Rating.None)
     {
       this.Rating = rating;
     }

@@ -32,7 +32,7 @@ public class MissionCatchFishSpecificFactory : MissionAbstractFactory
 
     if (!fish.IsValid())
     {
-      Rarity rarity = (Rarity)JsonUtil.ExtractInt(config.Data, "Rarity", -1);
+      Rarity rarity = (Rarity)JsonUtil.ExtractInt(config.Data, "Rarity", (int)Rarity.None);
 
       // For bounty missions, we want to select a fish that is obtainable by the player.
       // Therefore, we first need to check that the current location is valid for the Player.

@@ -13,8 +13,7 @@ public class MuseumNotificationStacker : NotificationStacker
 
 	protected override GameNotification CreateStackedNotification(int stackCount)
 	{
-		LocationNotificationTarget museumTarget = LocationNotificationTarget.museums;
-		GameNotification gn = new GameNotification
+		return new GameNotification
 		{
 			Title = new LocalizedText("txt_museumNotificationTitle"),
 			Message = new LocalizedText("txt_museumStackedNotificationDescr", new object[]
@@ -22,8 +21,7 @@ public class MuseumNotificationStacker : NotificationStacker
 				stackCount
 			}),
 			CreateIcon = (() => ImageHelper.CreateImage("iconMuseum", ImageHelper.FailMode.useDefault)),
-			Target = museumTarget
+			Target = LocationNotificationTarget.museums
 		};
-		return gn;
 	}
 }

@@ -15,7 +15,8 @@ public static class TestGame
 		EngineHost.Reset();
 		GameServerHost.Reset();
 		UnityEngine.Random.InitState(seed);
-		Player loaded = Player.Current;
+		// Makes the player first, so that it hears the override below.
+		_ = Player.Current;
 		Preference.Data().Clear();
 		SystemEvents.OnPreferenceOverridden();
 		return Player.Current;

@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Instantiate((Object)original, null);
+			return (T)Instantiate(original, null);
 		}
 
 		private static Object Instantiate(Object original, Action<Transform> place)
