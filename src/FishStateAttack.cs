@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FishStateAttack : State<FishEntity>
 {
-    //ValidationCode: State for when the fish full on assaults the targeted entity. Depending on the prey it will be able to eat it and vaporize it, 
+    // State for when the fish full on assaults the targeted entity. Depending on the prey it will be able to eat it and vaporize it, 
     // or fight/struggle with it. Broken lines!
     public static State<FishEntity> Instance = new FishStateAttack();
 
@@ -23,7 +23,7 @@ public class FishStateAttack : State<FishEntity>
 		fish.Think("mine!");
 		fish.Brain.Remember(_idea, RandomUtil.Around(4, 1));
 
-		//ValidationCode: Here we notify the target that a fish is attacking to look at the direction it came from
+		// Here we notify the target that a fish is attacking to look at the direction it came from
 		Message.Send(new MessageFishAttack(fish, fish.GetTargetEntity(), true));
 	}
 	
@@ -108,7 +108,7 @@ public class FishStateAttack : State<FishEntity>
 				}
 			}
 		}
-        //ValidationCode: When the fish bites the hook, there are two possibilities:
+        // When the fish bites the hook, there are two possibilities:
         // 1) The hook is empty -> the fish will push back
         // 2) The hook is actually the fisher and is hooked! The fish will then go fight and attempt to offload the hook
         else if (message is MessageFishBite)

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class FishStateFlee : State<FishEntity>
 {
-    //ValidationCode: This is the fleeing state. Given a certain urgency, it's snapping back as fast as it can.
+    // This is the fleeing state. Given a certain urgency, it's snapping back as fast as it can.
     public static State<FishEntity> Instance = new FishStateFlee();
 
 	private const string _idea = "nope";
@@ -20,7 +20,7 @@ public class FishStateFlee : State<FishEntity>
 		fish.Brain.Remember(_idea, 0.25f);
 		fish.Animator.SwapToDisturbedTexture();
 
-        //ValidationCode: Start panicking the fishes that are already around.
+        // Start panicking the fishes that are already around.
 		if (fish.Steering.GetFleeUrgency() == Urgency.High ||
 			fish.Steering.GetFleeUrgency() == Urgency.Top)
 		{
@@ -49,11 +49,8 @@ public class FishStateFlee : State<FishEntity>
        }
        
 
-		float fleeDur = fish.SM.TimeInState();
-		FishConfig fConfig = fish.Config;
-
-        //ValidationCode: The fish will flee for a certain time and then go wandering.
-		if (fleeDur > fConfig.Species.FleeTime)
+        // The fish will flee for a certain time and then go wandering.
+		if (fish.SM.TimeInState() > fish.Config.Species.FleeTime)
 		{
 			fish.ClearTarget();
 			fish.SM.ChangeState(FishStateWander.Instance);

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class FishStateInspect : State<FishEntity>
 {
-    //ValidationCode: This is the state for when the fish is targeting something.
+    // This is the state for when the fish is targeting something.
     public static State<FishEntity> Instance = new FishStateInspect();
 	
 	private const string	_idea = "inspect";
@@ -15,7 +15,7 @@ public class FishStateInspect : State<FishEntity>
 	
 	public override void OnEnter(FishEntity fish)
 	{
-        //ValidationCode: Fishes always approach the targeted entity at a certain optimal range with those two behaviors. 
+        // Fishes always approach the targeted entity at a certain optimal range with those two behaviors. 
 		fish.Steering.SetBehaviors(FishSteeringBehavior.Avoid | FishSteeringBehavior.AvoidSurface | FishSteeringBehavior.Orbit);
 		// The orbit radius is randomised around the species danger range, so fish do not all
 		// circle at the same distance.
@@ -28,7 +28,7 @@ public class FishStateInspect : State<FishEntity>
 	{
 		Entity target = fish.GetTargetEntity();
 
-        //ValidationCode: If the fish loses the target or can't bite it, it goes wandering.
+        // If the fish loses the target or can't bite it, it goes wandering.
         if (target == null || !fish.CanBite(target))
 		{
 			fish.ClearTarget();
@@ -36,12 +36,12 @@ public class FishStateInspect : State<FishEntity>
 		}
 		else if (fish.WantsToBite(target))
 		{
-            //ValidationCode: Ready to bite!
+            // Ready to bite!
 			fish.SM.ChangeState(FishStateAttack.Instance);
 		}
         else if (fish.Brain.Forgot(_idea))
 		{
-            //ValidationCode: If the fish spent enough time not taking the bite, it gets disinterested.
+            // If the fish spent enough time not taking the bite, it gets disinterested.
 			fish.Think("no good");
 			fish.Steering.SetFleeUrgency(Urgency.Low);
 			fish.SM.ChangeState(FishStateFlee.Instance);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FishStateWander	:	State<FishEntity>
 {
-    //ValidationCode: This is the behavior when the fish is unaware of a target.
+    // This is the behavior when the fish is unaware of a target.
     public static State<FishEntity> Instance = new FishStateWander();
 
 	public FishStateWander() : base() {}

@@ -47,7 +47,7 @@ public abstract class News : INews, IComparable
 
     #endregion //INews implementation
 
-    #region Fish tank loading
+    #region JSON loading
 
     protected virtual void FromData(Hashtable data)
     {
@@ -70,7 +70,7 @@ public abstract class News : INews, IComparable
         };
     }
 
-    #endregion //Fish tank saving
+    #endregion //JSON saving
 
     public virtual void Execute()
     {

@@ -69,7 +69,7 @@ public class Player : IBackendProfile, IComparable
 
 	public PlayerGameUpdateProfile GameUpdate { get; private set; }
 
-	#region Fish Tank Load and Save
+	#region JSON Load and Save
 
 	public Hashtable GetPrivateData()
 	{
